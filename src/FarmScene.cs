@@ -1,0 +1,681 @@
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.SocialPlatforms;
+#if UNITY_IOS
+using UnityEngine.SocialPlatforms.GameCenter;
+#endif
+
+public partial class FarmScene : MonoBehaviour
+{
+    private void CreateBubbles()
+    {
+        currentBubble = 0;
+        for (int i = 0; i < 5; i++)
+        {
+            byte bubbleType = (byte)UnityEngine.Random.Range(0, 2);
+            byte bubbleSubstype = (byte)(UnityEngine.Random.Range(0, 1) + 1);
+            bubbles[i] = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+            bubbles[i]._spriteContainer = SharkTextures;
+            bubbles[i].frameName = "bubble" + bubbleSubstype;
+            bubblesSuperAnimation[i] = false;
+            bubblesSuperAnimationIn[i] = 0;
+            bubblesSizes[i] = bubbles[i].size;
+            if (i == 0)
+            {
+                bubblesPositions[i] = new Vector2(UnityEngine.Random.Range((-ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff), (ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff)), -bubbleDestroyLine + i * fishesDestinationsSpeed);
+                bubbles[i].position = bubblesPositions[i];
+                if (bubbleType == 0)
+                {
+                    bubbles[i].depth = -290;
+                    bubbleSpeed[i] = UnityEngine.Random.Range(20.0f, 55.0f);
+                    float bubbleSizesFactor = UnityEngine.Random.Range(pinkAnimationDisappearMinimumScale, 1.0f);
+                    bubbles[i].realSizeX = bubblesSizes[i].x * bubbleSizesFactor;
+                    bubbles[i].realSizeY = bubblesSizes[i].y * bubbleSizesFactor;
+                    bubbles[i].dt = 1.0f;
+                }
+                else if (bubbleType == 1)
+                {
+                    bubbles[i].depth = -288 + (80 - i);
+                    bubbleSpeed[i] = UnityEngine.Random.Range(15.0f, 35.0f);
+                    float bubbleSizesFactor = UnityEngine.Random.Range(pinkAnimationDisappearMinimumScale, 1.0f);
+                    bubbles[i].alpha = 1;
+                    bubbles[i].dt = bubbles[i].alpha;
+                    bubbles[i].realSizeX = bubblesSizes[i].x * bubbleSizesFactor;
+                    bubbles[i].realSizeY = bubblesSizes[i].y * bubbleSizesFactor;
+                }
+            }
+            else
+            {
+                if (((i - 1) / 2) == 0)
+                {
+                    bubblesPositions[i] = new Vector2(UnityEngine.Random.Range(buildingsShopSmallLabelsDY - ((ConvertVisibleScreenWidth()) / (2.0f * padTouchKoeff)), (-ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff)), -bubbleDestroyLine + i * fishesDestinationsSpeed);
+                }
+                else
+                {
+                    bubblesPositions[i] = new Vector2(UnityEngine.Random.Range((ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff), 50.0f + (ConvertVisibleScreenWidth()) / (2.0f * padTouchKoeff)), -bubbleDestroyLine + i * fishesDestinationsSpeed);
+                }
+                bubbles[i].position = bubblesPositions[i];
+                if (bubbleType == 0)
+                {
+                    bubbles[i].depth = -290;
+                    bubbleSpeed[i] = UnityEngine.Random.Range(freeFishesMaximumYPercent, 50.0f);
+                    int kralixaSizeFactor = UnityEngine.Random.Range(0, 15);
+                    float bubbleSizesFactor;
+                    switch (kralixaSizeFactor)
+                    {
+                        case 0:
+                            bubbleSizesFactor = UnityEngine.Random.Range(pinkAnimationDisappearMinimumScale, pinkAnimationBaseScale);
+                            break;
+                        case 1:
+                            bubbleSizesFactor = UnityEngine.Random.Range(pinkAnimationBaseScale, rockParllaxMultiplier);
+                            break;
+                        case 2:
+                            bubbleSizesFactor = UnityEngine.Random.Range(rockParllaxMultiplier, 1.0f);
+                            break;
+                        default:
+                            bubbleSizesFactor = UnityEngine.Random.Range(0.4f, pinkAnimationDisappearMinimumScale);
+                            break;
+                    }
+                    bubbles[i].realSizeX = bubblesSizes[i].x * bubbleSizesFactor;
+                    bubbles[i].realSizeY = bubblesSizes[i].y * bubbleSizesFactor;
+                    bubbles[i].dt = 1.0f;
+                }
+                else if (bubbleType == 1)
+                {
+                    bubbles[i].depth = -288 + (80 - i);
+                    bubbleSpeed[i] = UnityEngine.Random.Range(15.0f, 30.0f);
+                    float bubbleSizesFactor = UnityEngine.Random.Range(0.5f, 1.0f);
+                    bubbles[i].alpha = 1;
+                    bubbles[i].dt = bubbles[i].alpha;
+                    bubbles[i].realSizeX = bubblesSizes[i].x * bubbleSizesFactor;
+                    bubbles[i].realSizeY = bubblesSizes[i].y * bubbleSizesFactor;
+                }
+            }
+            bubbleScale[i] = UnityEngine.Random.Range(0.95f, 1.05f);
+            if ((byte)UnityEngine.Random.Range(0, 2) == 0)
+            {
+                bubbleScaleUp[i] = true;
+            }
+            else
+            {
+                bubbleScaleUp[i] = false;
+            }
+        }
+        bubblesCounter = 0;
+    }
+
+    private void TutorialFingerMove(float startX, float startY, float endX, float endY, float delay)
+    {
+        if (tutorialFinger != null && tutorialFinger.realZ != 1)
+        {
+            tutorialFinger.dt = delay;
+            tutorialFinger.realZ = 1;
+            tutorialFinger.maxDt = 3.0f;
+            tutorialFingerTimer = 0.01f;
+            tutorialFinger.gameObject.GetComponent<Renderer>().enabled = false;
+            tutorialFingerEndX = endX + 50.0f;
+            tutorialFingerEndY = endY + lvl5CutSceneDY;
+            tutorialFinger.position = new Vector2(startX, startY);
+        }
+    }
+
+    private void CreateBubble()
+    {
+        byte bubbleType = (byte)UnityEngine.Random.Range(0, 2);
+        byte bubbleSubstype = (byte)(UnityEngine.Random.Range(0, 1) + 1);
+        int bubbleIterator = 0;
+        bool break1 = false;
+        for (int i = 0; i < 5; i++)
+        {
+            int k = bubblesCounter + i;
+            if (k >= 5)
+            {
+                k -= 5;
+            }
+            if (bubblesPositions[k].y > bubbleDestroyLine)
+            {
+                bubbleIterator = i;
+
+                break1 = true;
+                break;
+            }
+        }
+        bubblesCounter += bubbleIterator;
+        if (bubblesCounter >= 5)
+        {
+            bubblesCounter -= 5;
+        }
+        if (break1 == true)
+        {
+            int count1 = 0;
+            int count2 = 0;
+            int count3 = 0;
+            for (int i = 0; i < 5; i++)
+            {
+                if (i != bubblesCounter)
+                {
+                    if (bubblesPositions[i].x > (ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff))
+                    {
+                        count3++;
+                    }
+                    else if (bubblesPositions[i].x < (-ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff))
+                    {
+                        count2++;
+                    }
+                    else
+                    {
+                        count1++;
+                    }
+                }
+            }
+            bubbles[bubblesCounter].frameName = "bubble" + bubbleSubstype;
+            bubblesSizes[bubblesCounter] = new Vector2(140, 140);
+            bubbles[bubblesCounter].size = bubblesSizes[bubblesCounter];
+            if (count1 == 0)
+            {
+                bubblesPositions[bubblesCounter] = new Vector2(UnityEngine.Random.Range((-ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff), (ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff)), -bubbleDestroyLine);
+                bubbles[bubblesCounter].position = bubblesPositions[bubblesCounter];
+                if (bubbleType == 0)
+                {
+                    bubbles[bubblesCounter].depth = -290;
+                    bubbleSpeed[bubblesCounter] = UnityEngine.Random.Range(20.0f, 55.0f);
+                    float bubbleSizesFactor = UnityEngine.Random.Range(pinkAnimationDisappearMinimumScale, 1.0f);
+                    bubbles[bubblesCounter].dt = 1.0f;
+                    bubbles[bubblesCounter].realSizeX = bubblesSizes[bubblesCounter].x * bubbleSizesFactor;
+                    bubbles[bubblesCounter].realSizeY = bubblesSizes[bubblesCounter].y * bubbleSizesFactor;
+                }
+                else if (bubbleType == 1)
+                {
+                    bubbles[bubblesCounter].depth = -288 + (80 - bubblesCounter);
+                    bubbleSpeed[bubblesCounter] = UnityEngine.Random.Range(15.0f, 35.0f);
+                    float bubbleSizesFactor = UnityEngine.Random.Range(pinkAnimationDisappearMinimumScale, 1.0f);
+                    bubbles[bubblesCounter].alpha = 1;
+                    bubbles[bubblesCounter].dt = bubbles[bubblesCounter].alpha;
+                    bubbles[bubblesCounter].realSizeX = bubblesSizes[bubblesCounter].x * bubbleSizesFactor;
+                    bubbles[bubblesCounter].realSizeY = bubblesSizes[bubblesCounter].y * bubbleSizesFactor;
+                }
+            }
+            else
+            {
+                if (count2 <= 1)
+                {
+                    bubblesPositions[bubblesCounter] = new Vector2(UnityEngine.Random.Range((-ConvertVisibleScreenWidth()) / (2.0f * padTouchKoeff), (-ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff)), -bubbleDestroyLine);
+                }
+                else
+                {
+                    bubblesPositions[bubblesCounter] = new Vector2(UnityEngine.Random.Range((ConvertVisibleScreenWidth()) / (4.0f * padTouchKoeff), (ConvertVisibleScreenWidth()) / (2.0f * padTouchKoeff)), -bubbleDestroyLine);
+                }
+                bubbles[bubblesCounter].position = bubblesPositions[bubblesCounter];
+                if (bubbleType == 0)
+                {
+                    bubbles[bubblesCounter].depth = -290;
+                    bubbleSpeed[bubblesCounter] = UnityEngine.Random.Range(freeFishesMaximumYPercent, 50.0f);
+                    int kralixaSizeFactor = UnityEngine.Random.Range(0, 15);
+                    float bubbleSizesFactor;
+                    switch (kralixaSizeFactor)
+                    {
+                        case 0:
+                            bubbleSizesFactor = UnityEngine.Random.Range(pinkAnimationDisappearMinimumScale, pinkAnimationBaseScale);
+                            break;
+                        case 1:
+                            bubbleSizesFactor = UnityEngine.Random.Range(pinkAnimationBaseScale, rockParllaxMultiplier);
+                            break;
+                        case 2:
+                            bubbleSizesFactor = UnityEngine.Random.Range(rockParllaxMultiplier, 1.0f);
+                            break;
+                        default:
+                            bubbleSizesFactor = UnityEngine.Random.Range(0.4f, pinkAnimationDisappearMinimumScale);
+                            break;
+                    }
+                    bubbles[bubblesCounter].dt = 1.0f;
+                    bubbles[bubblesCounter].realSizeX = bubblesSizes[bubblesCounter].x * bubbleSizesFactor;
+                    bubbles[bubblesCounter].realSizeY = bubblesSizes[bubblesCounter].y * bubbleSizesFactor;
+                }
+                else if (bubbleType == 1)
+                {
+                    bubbles[bubblesCounter].depth = -288 + (80 - bubblesCounter);
+                    bubbleSpeed[bubblesCounter] = UnityEngine.Random.Range(15.0f, 30.0f);
+                    float bubbleSizesFactor = UnityEngine.Random.Range(0.5f, 1.0f);
+                    bubbles[bubblesCounter].alpha = 1;
+                    bubbles[bubblesCounter].dt = bubbles[bubblesCounter].alpha;
+                    bubbles[bubblesCounter].realSizeX = bubblesSizes[bubblesCounter].x * bubbleSizesFactor;
+                    bubbles[bubblesCounter].realSizeY = bubblesSizes[bubblesCounter].y * bubbleSizesFactor;
+                }
+            }
+            bubbleScale[bubblesCounter] = UnityEngine.Random.Range(0.95f, 1.05f);
+            if ((byte)UnityEngine.Random.Range(0, 2) == 0)
+            {
+                bubbleScaleUp[bubblesCounter] = true;
+            }
+            else
+            {
+                bubbleScaleUp[bubblesCounter] = false;
+            }
+            currentBubble++;
+            if (currentBubble >= 5)
+            {
+                currentBubble = 0;
+            }
+        }
+    }
+
+    #region Fishes
+    private void CreateFishes()
+    {
+
+        for (int i = 0; i < 0; i++)
+        {
+            fishesAccelerationTimer[i] = 0.0f;
+            float randomScale = UnityEngine.Random.Range(minFishScale, maxFishScale);
+            float newAlpha = randomScale * randomScale;
+            int newDepth = 1000 - Mathf.RoundToInt((float)(1000 * newAlpha));
+            float randomFishX;
+            randomFishX = UnityEngine.Random.Range(-500f, 500f);
+            float randomVY = UnityEngine.Random.Range(minFishYSpeed, maxFishYSpeed);
+            randomVY *= 2.0f * Mathf.Sqrt(randomScale);
+            float randomVX = UnityEngine.Random.Range(minFishSpeed, maxFishSpeed * 0.50f);
+            randomVX *= Mathf.Sqrt(randomScale);
+            fishesAccelerationTimer[i] = 0.0f;
+            fishes[i] = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+            fishes[i]._spriteContainer = SharkTextures;
+            fishes[i].frameName = "jellyFish";
+            animRealScale[i][0] = randomScale;
+            fishes[i].depth = -700 + newDepth;
+            fishes[i].realZ = i;
+            fishes[i].frameRate = 60;
+            fishes[i].maxDt = 88.0f / fishes[i].frameRate;
+            fishes[i].dt = 0.0f;
+            fishesSizes[i] = fishes[i].size;
+            fishes[i].realSizeX = fishesSizes[i].x * randomScale;
+            fishes[i].realSizeY = fishesSizes[i].y * randomScale;
+            fishes[i].alpha = newAlpha;
+            fishesAlphas[i] = fishes[i].alpha;
+            fishes[i].currentAnimation = 0;
+            timers[(int)Vars.fishAnimationType.Swim][i][0] = 0.0f;
+            timers[(int)Vars.fishAnimationType.Bite][i][0] = 44.0f / fishes[i].frameRate;
+            timers[(int)Vars.fishAnimationType.Death][i][0] = 88.0f / fishes[i].frameRate;
+            animX[i][0] = randomFishX;
+            animVX[i][0] = randomVY;
+            if (UnityEngine.Random.Range(0, 2) == 0)
+            {
+                animVY[i][0] = randomVX;
+                animY[i][0] = (-screenHeight) / (2.0f * padTouchKoeff) - 100.0f;
+                fishesPositions[i] = new Vector2(randomFishX, (-screenHeight) / (2.0f * padTouchKoeff) - 200.0f);
+                fishes[i].position = fishesPositions[i];
+            }
+            else
+            {
+                animVY[i][0] = -randomVX;
+                animY[i][0] = (screenHeight) / (2.0f * padTouchKoeff) + 100.0f;
+                fishesPositions[i] = new Vector2(randomFishX, (screenHeight) / (2.0f * padTouchKoeff) + 200.0f);
+                fishes[i].position = fishesPositions[i];
+            }
+            dXS[(int)Vars.fishAnimationType.Swim][i][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Swim][i][0] = 0.0f;
+            dXS[(int)Vars.fishAnimationType.Bite][i][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Bite][i][0] = 5.0f;
+            dXS[(int)Vars.fishAnimationType.Death][i][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Death][i][0] = 0.0f;
+            scaleXS[(int)Vars.fishAnimationType.Swim][i][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Swim][i][0] = 1.0f;
+            scaleXS[(int)Vars.fishAnimationType.Bite][i][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Bite][i][0] = 0.9f;
+            scaleXS[(int)Vars.fishAnimationType.Death][i][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Death][i][0] = 1.0f;
+            angleS[(int)Vars.fishAnimationType.Swim][i][0] = 0.0f;
+            angleS[(int)Vars.fishAnimationType.Bite][i][0] = 0.0f;
+            angleS[(int)Vars.fishAnimationType.Death][i][0] = 0.0f;
+        }
+        for (int i = 0; i < 0; i++)
+        {
+            CreateFish();
+        }
+    }
+
+    private void CreateOFish()
+    {
+        int count = 0;
+        int[] fishes1 = new int[1];
+        for (int i = 0; i < 0; i++)
+        {
+            int j = fishesCounter + i;
+            if (j >= 0)
+            {
+                j -= 0;
+            }
+            if (animX[j][fishes[j].currentAnimation] < -ConvertVisibleScreenWidth() / (2.0f * padTouchKoeff) - 200.0f || animX[j][fishes[j].currentAnimation] > ConvertVisibleScreenWidth() / (2.0f * padTouchKoeff) + 200.0f || animY[j][fishes[j].currentAnimation] < -fishDestroyLineY || animY[j][fishes[j].currentAnimation] > fishDestroyLineY)
+            {
+                fishes1[count] = j;
+                count++;
+                if (count >= 1)
+                {
+                    break;
+                }
+
+            }
+        }
+        if (count >= 1)
+        {
+            bool changed2;
+            float start;
+            float randomScale = UnityEngine.Random.Range(minFishScale, maxFishScale);
+            float newAlpha = randomScale * randomScale;
+            int newDepth = 1000 - Mathf.RoundToInt((float)(1000 * newAlpha));
+            int currentQuater = 0;
+            bool aboba = true;
+            while (aboba == true)
+            {
+                currentQuater = UnityEngine.Random.Range(0, maxQuaters);
+
+                aboba = false;
+                for (int i = 0; i < 4; i++)
+                {
+                    if (prevQuaters[i] == currentQuater)
+                    {
+                        aboba = true;
+                    }
+                }
+            }
+            for (int i = 0; i < 3; i++)
+            {
+                prevQuaters[i] = prevQuaters[i + 1];
+            }
+            prevQuaters[3] = currentQuater;
+            if (currentQuater <= maxQuaters / 2 - 1)
+            {
+                start = UnityEngine.Random.Range((-screenHeight) / (2 * padTouchKoeff) + ((currentQuater * screenHeight) / (4 * padTouchKoeff)), (-screenHeight) / (2 * padTouchKoeff) + (((currentQuater + 1) * screenHeight) / (4 * padTouchKoeff)));
+                changed2 = false;
+            }
+            else
+            {
+                start = UnityEngine.Random.Range((-screenHeight) / (2 * padTouchKoeff) + (((currentQuater - (maxQuaters / 2))) * screenHeight) / (4 * padTouchKoeff), (-screenHeight) / (2 * padTouchKoeff) + (((currentQuater - (maxQuaters / 2) + 1)) * screenHeight) / (4 * padTouchKoeff));
+                changed2 = true;
+            }
+            float randomVY = UnityEngine.Random.Range(minFishYSpeed, maxFishYSpeed);
+            randomVY *= Mathf.Sqrt(randomScale);
+            if (start > 0.0f)
+            {
+                if (randomVY > 0.0f)
+                {
+                    randomVY *= -1.0f;
+                }
+            }
+            else
+            {
+                if (randomVY < 0.0f)
+                {
+                    randomVY *= -1.0f;
+                }
+            }
+            float randomVX = UnityEngine.Random.Range(minFishSpeed, maxFishSpeed);
+            randomVX *= Mathf.Sqrt(randomScale);
+            fishesCounter = fishes1[0];
+            fishesAccelerationTimer[fishesCounter] = 0.0f;
+            fishes[fishesCounter].frameName = "newOFish";
+            animRealScale[fishesCounter][0] = randomScale;
+            fishes[fishesCounter].depth = -700 + newDepth;
+            fishes[fishesCounter].flipHorizontal = changed2;
+            fishesSizes[fishesCounter] = new Vector2(newOFishSizeX, newOFishSizeY);
+            fishes[fishesCounter].size = fishesSizes[fishesCounter];
+            if (changed2 == false)
+            {
+                fishesPositions[fishesCounter] = new Vector2(freeFishesBottomBorder - (ConvertVisibleScreenWidth()) / (2 * padTouchKoeff), start);
+                fishes[fishesCounter].position = fishesPositions[fishesCounter];
+                animX[fishesCounter][0] = freeFishesBottomBorder - (ConvertVisibleScreenWidth()) / (2 * padTouchKoeff);
+            }
+            else
+            {
+                fishesPositions[fishesCounter] = new Vector2((100.0f) + (ConvertVisibleScreenWidth()) / (2 * padTouchKoeff), start);
+                fishes[fishesCounter].position = fishesPositions[fishesCounter];
+                animX[fishesCounter][0] = (100.0f) + (ConvertVisibleScreenWidth()) / (2 * padTouchKoeff);
+            }
+            fishes[fishesCounter].realZ = fishesCounter;
+            fishes[fishesCounter].frameRate = 60;
+            fishes[fishesCounter].maxDt = 58.0f / fishes[fishesCounter].frameRate;
+            fishes[fishesCounter].dt = 0.0f;
+            fishes[fishesCounter].realSizeX = fishesSizes[fishesCounter].x * randomScale;
+            fishes[fishesCounter].realSizeY = fishesSizes[fishesCounter].y * randomScale;
+            fishes[fishesCounter].alpha = newAlpha;
+            fishesAlphas[fishesCounter] = fishes[fishesCounter].alpha;
+            fishes[fishesCounter].currentAnimation = 0;
+            timers[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            timers[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 29.0f / fishes[fishesCounter].frameRate;
+            timers[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 58.0f / fishes[fishesCounter].frameRate;
+            animY[fishesCounter][0] = start;
+            animVX[fishesCounter][0] = randomVX;
+            animVY[fishesCounter][0] = randomVY;
+            dXS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            dXS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 0f;
+            dXS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 0.0f;
+            scaleXS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 1.0f;
+            scaleXS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 1.1f;
+            scaleYS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 1.0f;
+            scaleXS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 1.0f;
+            angleS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            angleS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 0.0f;
+            angleS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 0.0f;
+        }
+    }
+
+    private void CreateJellyFish()
+    {
+        int count = 0;
+        int[] fishes1 = new int[1];
+        for (int i = 0; i < 0; i++)
+        {
+            int j = fishesCounter + i;
+            if (j >= 0)
+            {
+                j -= 0;
+            }
+            if (animX[j][fishes[j].currentAnimation] < -ConvertVisibleScreenWidth() / (2.0f * padTouchKoeff) - 200.0f || animX[j][fishes[j].currentAnimation] > ConvertVisibleScreenWidth() / (2.0f * padTouchKoeff) + 200.0f || animY[j][fishes[j].currentAnimation] < -fishDestroyLineY || animY[j][fishes[j].currentAnimation] > fishDestroyLineY)
+            {
+                fishes1[count] = j;
+                count++;
+                if (count >= 1)
+                {
+                    break;
+                }
+
+            }
+        }
+        if (count >= 1)
+        {
+            float start1;
+            float randomScale = UnityEngine.Random.Range(minFishScale, maxFishScale);
+            float newAlpha = randomScale * randomScale;
+            int newDepth = 1000 - Mathf.RoundToInt((float)(1000 * newAlpha));
+            start1 = UnityEngine.Random.Range(-500f, 500f);
+            float randomVY = UnityEngine.Random.Range(minFishYSpeed, maxFishYSpeed);
+            randomVY *= 2.0f * Mathf.Sqrt(randomScale);
+            float randomVX = UnityEngine.Random.Range(minFishSpeed, maxFishSpeed * 0.50f);
+            randomVX *= Mathf.Sqrt(randomScale);
+            fishesCounter = fishes1[0];
+            fishesAccelerationTimer[fishesCounter] = 0.0f;
+            fishes[fishesCounter].frameName = "jellyFish";
+            animRealScale[fishesCounter][0] = randomScale;
+            fishes[fishesCounter].depth = -700 + newDepth;
+            fishes[fishesCounter].realZ = fishesCounter;
+            fishesSizes[fishesCounter] = new Vector2(jellyFishX, 60);
+            fishes[fishesCounter].size = fishesSizes[fishesCounter];
+            fishes[fishesCounter].frameRate = 60;
+            fishes[fishesCounter].maxDt = 88.0f / fishes[fishesCounter].frameRate;
+            fishes[fishesCounter].dt = 0.0f;
+            fishes[fishesCounter].realSizeX = fishesSizes[fishesCounter].x * randomScale;
+            fishes[fishesCounter].realSizeY = fishesSizes[fishesCounter].y * randomScale;
+            fishes[fishesCounter].alpha = newAlpha;
+            fishesAlphas[fishesCounter] = fishes[fishesCounter].alpha;
+            fishes[fishesCounter].currentAnimation = 0;
+            timers[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            timers[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 44.0f / fishes[fishesCounter].frameRate;
+            timers[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 88.0f / fishes[fishesCounter].frameRate;
+            animX[fishesCounter][0] = start1;
+            animVX[fishesCounter][0] = randomVY;
+            if (UnityEngine.Random.Range(0, 2) == 0)
+            {
+                animVY[fishesCounter][0] = randomVX;
+                animY[fishesCounter][0] = (-screenHeight) / (2.0f * padTouchKoeff) - 100.0f;
+                fishesPositions[fishesCounter] = new Vector2(start1, (-screenHeight) / (2.0f * padTouchKoeff) - 100.0f);
+                fishes[fishesCounter].position = fishesPositions[fishesCounter];
+            }
+            else
+            {
+                animVY[fishesCounter][0] = -randomVX;
+                animY[fishesCounter][0] = (screenHeight) / (2.0f * padTouchKoeff) + 100.0f;
+                fishesPositions[fishesCounter] = new Vector2(start1, (screenHeight) / (2.0f * padTouchKoeff) + 100.0f);
+                fishes[fishesCounter].position = fishesPositions[fishesCounter];
+            }
+            dXS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            dXS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 5.0f;
+            dXS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 0.0f;
+            scaleXS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 1.0f;
+            scaleXS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 0.9f;
+            scaleXS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 1.0f;
+            angleS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            angleS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 0.0f;
+            angleS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 0.0f;
+        }
+    }
+
+    private void CreateWhale()
+    {
+        int count = 0;
+        int[] fishes1 = new int[1];
+        for (int i = 0; i < 0; i++)
+        {
+            int j = fishesCounter + i;
+            if (j >= 0)
+            {
+                j -= 0;
+            }
+            if (animX[j][fishes[j].currentAnimation] < -ConvertVisibleScreenWidth() / (2.0f * padTouchKoeff) - 200.0f || animX[j][fishes[j].currentAnimation] > ConvertVisibleScreenWidth() / (2.0f * padTouchKoeff) + 200.0f || animY[j][fishes[j].currentAnimation] < -fishDestroyLineY || animY[j][fishes[j].currentAnimation] > fishDestroyLineY)
+            {
+                fishes1[count] = j;
+                count++;
+                if (count >= 1)
+                {
+                    break;
+                }
+            }
+        }
+        if (count >= 1)
+        {
+            bool changed2;
+            float start;
+            float randomScale = UnityEngine.Random.Range(minFishScale, maxFishScale);
+            float newAlpha = randomScale * randomScale;
+            int newDepth = 1000 - Mathf.RoundToInt((float)(1000 * newAlpha));
+            int currentQuater = 0;
+            bool aboba = true;
+            while (aboba == true)
+            {
+                currentQuater = UnityEngine.Random.Range(0, maxQuaters);
+
+                aboba = false;
+                for (int i = 0; i < 4; i++)
+                {
+                    if (prevQuaters[i] == currentQuater)
+                    {
+                        aboba = true;
+                    }
+                }
+            }
+            for (int i = 0; i < 3; i++)
+            {
+                prevQuaters[i] = prevQuaters[i + 1];
+            }
+            prevQuaters[3] = currentQuater;
+            if (currentQuater <= maxQuaters / 2 - 1)
+            {
+                start = UnityEngine.Random.Range((-screenHeight) / (2.0f * padTouchKoeff) + ((currentQuater * screenHeight) / (4.0f * padTouchKoeff)), (-screenHeight) / (2.0f * padTouchKoeff) + (((currentQuater + 1) * screenHeight) / (4.0f * padTouchKoeff)));
+                changed2 = false;
+            }
+            else
+            {
+                start = UnityEngine.Random.Range((-screenHeight) / (2.0f * padTouchKoeff) + (((currentQuater - (maxQuaters / 2))) * screenHeight) / (4.0f * padTouchKoeff), (-screenHeight) / (2.0f * padTouchKoeff) + (((currentQuater - (maxQuaters / 2) + 1)) * screenHeight) / (4.0f * padTouchKoeff));
+                changed2 = true;
+            }
+            float randomVY = UnityEngine.Random.Range(minFishYSpeed, maxFishYSpeed);
+            randomVY *= Mathf.Sqrt(randomScale);
+            if (start > 0.0f)
+            {
+                if (randomVY > 0.0f)
+                {
+                    randomVY *= -1.0f;
+                }
+            }
+            else
+            {
+                if (randomVY < 0.0f)
+                {
+                    randomVY *= -1.0f;
+                }
+            }
+            float randomVX = UnityEngine.Random.Range(minFishSpeed, maxFishSpeed);
+            randomVX *= Mathf.Sqrt(randomScale);
+            fishesCounter = fishes1[0];
+            fishesAccelerationTimer[fishesCounter] = 0.0f;
+            fishes[fishesCounter].frameName = "newWhale";
+            animRealScale[fishesCounter][0] = randomScale;
+            fishes[fishesCounter].depth = -700 + newDepth;
+            fishes[fishesCounter].flipHorizontal = changed2;
+            fishesSizes[fishesCounter] = new Vector2(newWhaleSizeX, newWhaleSizeY);
+            fishes[fishesCounter].size = fishesSizes[fishesCounter];
+            if (changed2 == false)
+            {
+                fishesPositions[fishesCounter] = new Vector2(-200.0f - (ConvertVisibleScreenWidth()) / (2 * padTouchKoeff), start);
+                fishes[fishesCounter].position = fishesPositions[fishesCounter];
+                animX[fishesCounter][0] = -200.0f - (ConvertVisibleScreenWidth()) / (2 * padTouchKoeff);
+            }
+            else
+            {
+                fishesPositions[fishesCounter] = new Vector2(200.0f + (ConvertVisibleScreenWidth()) / (2 * padTouchKoeff), start);
+                fishes[fishesCounter].position = fishesPositions[fishesCounter];
+                animX[fishesCounter][0] = 200.0f + (ConvertVisibleScreenWidth()) / (2 * padTouchKoeff);
+            }
+            fishes[fishesCounter].realZ = fishesCounter;
+            fishes[fishesCounter].frameRate = 60;
+            fishes[fishesCounter].maxDt = 138.0f / fishes[fishesCounter].frameRate;
+            fishes[fishesCounter].dt = 0.0f;
+            fishes[fishesCounter].realSizeX = fishesSizes[fishesCounter].x * randomScale;
+            fishes[fishesCounter].realSizeY = fishesSizes[fishesCounter].y * randomScale;
+            fishes[fishesCounter].alpha = newAlpha;
+            fishesAlphas[fishesCounter] = fishes[fishesCounter].alpha;
+            fishes[fishesCounter].currentAnimation = 0;
+            timers[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            timers[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 69.0f / fishes[fishesCounter].frameRate;
+            timers[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 138.0f / fishes[fishesCounter].frameRate;
+            animY[fishesCounter][0] = start;
+            animVX[fishesCounter][0] = randomVX;
+            animVY[fishesCounter][0] = randomVY;
+            dXS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            dXS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 0f;
+            dXS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 0.0f;
+            dYS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 0.0f;
+            scaleXS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 1.0f;
+            scaleXS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 1.1f;
+            scaleYS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 1.0f;
+            scaleXS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 1.0f;
+            scaleYS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 1.0f;
+            angleS[(int)Vars.fishAnimationType.Swim][fishesCounter][0] = 0.0f;
+            angleS[(int)Vars.fishAnimationType.Bite][fishesCounter][0] = 0.0f;
+            angleS[(int)Vars.fishAnimationType.Death][fishesCounter][0] = 0.0f;
+        }
+    }
+    #endregion
+}
