@@ -41,7 +41,10 @@ public class Host
 		if (scene == "Preloader")
 			new GameObject("Preloader").AddComponent<Preloader>();
 		if (Variants.ContainsKey(scene))
+		{
 			geometry = Variants[scene];
+			Spawn(typeof(SManager), new Dictionary<string, string>());
+		}
 	}
 
 	/// <summary>Creates an object with that script and inspector values, as a prefab would.</summary>

@@ -247,9 +247,9 @@ public partial class LevelsEditor{
 		for (int i = 2; i < 140; i ++) {
 		
 			enemiesCounter = 0;
+			CreateLevel (i, 1);
 			// Levels whose enemyGenerationRate is 5 or less are left out of the enemy check.
 			if (enemyGenerationRate > 5) {
-				CreateLevel (i, 1);
 				// Ices and the plain maximumStars are not part of this sum.
 				enemyAmount = maximumCrabs+maximumFrogs+maximumWalruses+maximumLightFishes+maximumOctopuses+maximumHedgehogs
 					+maximumJellyFishes+maximumUnicorns+maximumRedStars+maximumYellowStars+maximumBlueStars+maximumGreenStars

@@ -150,4 +150,80 @@ public partial class LevelsEditor
 	private const int mapNumberOfColors = 100;
 
 	private const int mapClosedSpace = 9999;
+
+	/// <summary>
+	/// The level data read by CreateLevel, one row a level (see the file's header).
+	/// </summary>
+	public static string levelsPath = System.IO.Path.Combine(System.AppContext.BaseDirectory, "levels.txt");
+
+	/// <summary>
+	/// Builds level i from its row in levelsPath; a level without a row is built empty. The second
+	/// argument is not used.
+	/// </summary>
+	private static void CreateLevel(int i, int unused)
+	{
+		numberOfColors = 0;
+		enemyGenerationRate = 0;
+		enemiesCounter = 0;
+		enemyArrayCounter = 0;
+		lineArrayCounter = 0;
+		System.Array.Clear(enemyArray, 0, enemyArray.Length);
+		System.Array.Clear(enemyTypeArray, 0, enemyTypeArray.Length);
+		System.Array.Clear(enemyAdditionalArray, 0, enemyAdditionalArray.Length);
+		System.Array.Clear(lineArray, 0, lineArray.Length);
+		System.Array.Clear(lineColorArray, 0, lineColorArray.Length);
+		System.Array.Clear(lineRainbowArray, 0, lineRainbowArray.Length);
+		System.Array.Clear(lineSpecialArray, 0, lineSpecialArray.Length);
+		for (int j = 0; j < 6; j++)
+		{
+			colorsArray[j] = -1;
+		}
+		int[] m = new int[24];
+		foreach (string row in System.IO.File.ReadAllLines(levelsPath))
+		{
+			string[] f = row.Split(';');
+			if (f[0] != i.ToString())
+			{
+				continue;
+			}
+			numberOfColors = byte.Parse(f[1]);
+			System.Array.ConvertAll(f[2].Split(','), int.Parse).CopyTo(colorsArray, 0);
+			enemyGenerationRate = int.Parse(f[3]);
+			m = System.Array.ConvertAll(f[4].Split(','), int.Parse);
+			foreach (string e in f[5].Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries))
+			{
+				int[] v = System.Array.ConvertAll(e.Split(','), int.Parse);
+				NewEnemy(v[0], v[1], v[2], v[3]);
+			}
+			foreach (string l in f[6].Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries))
+			{
+				int[] v = System.Array.ConvertAll(l.Split(','), int.Parse);
+				NewLine(v[0], v[1], v[2]);
+			}
+		}
+		maximumCrabs = m[0];
+		maximumFrogs = (byte)m[1];
+		maximumWalruses = (byte)m[2];
+		maximumLightFishes = (byte)m[3];
+		maximumOctopuses = (byte)m[4];
+		maximumHedgehogs = m[5];
+		maximumJellyFishes = m[6];
+		maximumUnicorns = m[7];
+		maximumRedStars = (byte)m[8];
+		maximumYellowStars = (byte)m[9];
+		maximumBlueStars = (byte)m[10];
+		maximumGreenStars = (byte)m[11];
+		maximumPurpleStars = (byte)m[12];
+		maximumPinkStars = (byte)m[13];
+		maximumAzureStars = (byte)m[14];
+		maximumOrangeStars = (byte)m[15];
+		maximumRedShells = (byte)m[16];
+		maximumYellowShells = (byte)m[17];
+		maximumBlueShells = (byte)m[18];
+		maximumGreenShells = (byte)m[19];
+		maximumPurpleShells = (byte)m[20];
+		maximumPinkShells = (byte)m[21];
+		maximumAzureShells = (byte)m[22];
+		maximumOrangeShells = (byte)m[23];
+	}
 }

@@ -12,10 +12,8 @@ public static class Fresh
 {
 	public static Host Host(int width = 960, int height = 640)
 	{
-		Engine.objects.Clear();
+		Engine.Clear();
 		Engine.log.Clear();
-		Engine.camera = null;
-		Engine.pendingScene = null;
 		zUnity.MyNDK.calls.Clear();
 		PlayerPrefs.Reload(Path.GetTempFileName());
 		Screen.width = width;
