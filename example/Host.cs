@@ -43,12 +43,27 @@ public class Host
 		if (Variants.ContainsKey(scene))
 		{
 			geometry = Variants[scene];
-			Spawn(typeof(SManager), new Dictionary<string, string>());
+			Spawn(typeof(SManager), new Dictionary<string, object>());
+			Spawn(typeof(GameLogicStart), SceneValues());
 		}
 	}
 
+	/// <summary>The inspector values a screen's script gets: the geometry, the text prefab, the sound manager.</summary>
+	Dictionary<string, object> SceneValues()
+	{
+		GameObject textPrefab = new GameObject("textPrefab");
+		textPrefab.AddComponent<GUIText>();
+		Engine.objects.Remove(textPrefab);
+		return new Dictionary<string, object>
+		{
+			{ "screenWidth", geometry.screenWidth }, { "visibleScreenWidth", geometry.visibleScreenWidth },
+			{ "screenHeight", geometry.screenHeight }, { "cameraHeight", geometry.cameraHeight },
+			{ "padTouchKoeff", geometry.padTouchKoeff }, { "textPrefab", textPrefab }, { "sM", SManager.Instance },
+		};
+	}
+
 	/// <summary>Creates an object with that script and inspector values, as a prefab would.</summary>
-	public MonoBehaviour Spawn(Type type, IDictionary<string, string> values)
+	public MonoBehaviour Spawn(Type type, IDictionary<string, object> values)
 	{
 		Type target = type;
 		GameObject go = new GameObject(type.Name);
@@ -60,8 +75,8 @@ public class Host
 			foreach (FieldInfo f in Fields(type))
 			{
 				if (values.ContainsKey(f.Name))
-					f.SetValue(c, Parse(values[f.Name], f.FieldType));
-				else if (f.GetValue(c) == null)
+					f.SetValue(c, values[f.Name] is string text ? Parse(text, f.FieldType) : values[f.Name]);
+				else if (f.IsPublic && f.GetValue(c) == null)
 					f.SetValue(c, Placeholder(f.FieldType, f.Name));
 			}
 		});
@@ -99,6 +114,7 @@ public class Host
 	{
 		for (int i = 0; i < count; i++)
 		{
+			if (Application.targetFrameRate > 0) Time.deltaTime = 1f / Application.targetFrameRate;
 			Engine.Frame();
 			if (released) { Input.touches.Clear(); Input.mouseUp = false; released = false; }
 			List<Touch> next = Input.touches.Select(t => { t.phase = TouchPhase.Ended; return t; }).ToList();
@@ -157,6 +173,19 @@ public class Host
 		return new Vector2(world.x * Screen.width * g.padTouchKoeff / converted + Screen.width / 2f, world.y * Screen.height * g.padTouchKoeff / g.screenHeight + Screen.height / 2f);
 	}
 
+	/// <summary>Whether a box (centre, and a size given as the pixel of its size less the pixel of zero) shows.</summary>
+	static bool OnScreen(Vector2 centre, Vector2 size, Vector2 zero)
+	{
+		return Math.Abs(centre.x - Screen.width / 2f) < (Screen.width + size.x - zero.x) / 2f && Math.Abs(centre.y - Screen.height / 2f) < (Screen.height + size.y - zero.y) / 2f;
+	}
+
+	/// <summary>The named sprite's pixel centre, to tap it.</summary>
+	public Vector2 PixelOf(string frame)
+	{
+		OTSprite sprite = Engine.objects.Select(o => o.GetComponent<OTSprite>()).Last(s => s != null && s.frameName == frame);
+		return ToPixel(sprite.position);
+	}
+
 	/// <summary>What is on the screen now.</summary>
 	public string Show()
 	{
@@ -166,9 +195,9 @@ public class Host
 		{
 			OTSprite sprite = go.GetComponent<OTSprite>();
 			Renderer r = go.GetComponent<Renderer>();
-			if (sprite != null && (r == null || r.enabled) && sprite.visible && sprite.alpha > 0f)
+			Vector2 px = sprite == null ? new Vector2() : ToPixel(sprite.position);
+			if (sprite != null && (r == null || r.enabled) && sprite.visible && sprite.alpha > 0f && OnScreen(px, ToPixel(sprite.size), ToPixel(new Vector2())))
 			{
-				Vector2 px = ToPixel(sprite.position);
 				s.AppendLine(string.Format(CultureInfo.InvariantCulture, "sprite {0} at {1} size {2} alpha {3:0.##} depth {4} tap {5:0} {6:0}", sprite.frameName, sprite.position, sprite.size, sprite.alpha, sprite.depth, px.x, px.y));
 			}
 			GUIText text = go.GetComponent<GUIText>();
@@ -213,7 +242,7 @@ public class Host
 			case "spawn":
 				Type type = typeof(Preloader).Assembly.GetType(w[1]);
 				if (type == null) return "no script " + w[1] + "\n";
-				Spawn(type, w.Skip(2).Select(p => p.Split('=')).ToDictionary(p => p[0], p => p[1]));
+				Spawn(type, w.Skip(2).Select(p => p.Split('=')).ToDictionary(p => p[0], p => (object)p[1]));
 				return "";
 			case "show": return Show();
 			case "prefs":

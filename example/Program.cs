@@ -1,4 +1,5 @@
-// The example host: commands on standard input, one a line (see README.md). Saves PlayerPrefs on exit.
+// The example host: commands on standard input, one a line (see README.md). When the input ends
+// the app goes to the background (OnApplicationPause(true)), and PlayerPrefs are written.
 using System;
 using UnityEngine;
 
@@ -10,6 +11,7 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 			Console.Write(host.Run(line));
+		Engine.Pause(true);
 		PlayerPrefs.Save();
 	}
 }

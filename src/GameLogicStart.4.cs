@@ -17,6 +17,17 @@ public partial class GameLogicStart : MonoBehaviour
         return (y - Screen.height / 2f) * screenHeight / (Screen.height * padTouchKoeff);
     }
 
+    float WidthToScreen(float x)
+    {
+        // The inverse of TouchToWidth as a GUIText viewport position, where 0.5 is the centre.
+        return 0.5f + x * padTouchKoeff / ConvertVisibleScreenWidth();
+    }
+
+    float HeightToScreen(float y)
+    {
+        return 0.5f + y * padTouchKoeff / screenHeight;
+    }
+
     /// <summary>
     /// The result is never below screenWidth. A visible width that is at least screenWidth is
     /// returned as it is; a narrower one is inverted around screenWidth, so screenWidth 1024 with
@@ -293,8 +304,25 @@ public partial class GameLogicStart : MonoBehaviour
         CreateVipLabel();
     }
 
+    /// <summary>
+    /// Builds the chest label off-screen left, with its countdown text 128 units in from the
+    /// sprite's left edge. Update slides it in once chTimer has run out.
+    /// </summary>
     void CreateCHLabel()
     {
+        OTSprite chLabel = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+        chLabel._spriteContainer = SharkTextures;
+        chLabel.frameName = "chestLabel";
+        chLabel.depth = -940;
+        chLabel.position = new Vector2(-visibleScreenWidth / (2 * padTouchKoeff) - chLabel.size.x / 2f, cameraHeight / 2 - 264f);
+        chLabel.gameObject.layer = 8;
+        chLabelSpritesList.Add(chLabel);
+
+        GameObject chText = Instantiate(textPrefab, new Vector3(-999f, 0f, -200f), Quaternion.identity) as GameObject;
+        chText.GetComponent<GUIText>().fontSize = (int)(32f * padTouchKoeff * fontSizeMultiplier);
+        chText.GetComponent<GUIText>().transform.position = new Vector3(WidthToScreen(chLabel.position.x + 128f - chLabel.size.x / 2f), HeightToScreen(chLabel.position.y), -200f);
+        chText.layer = 8;
+        chLabelTextsList.Add(chText);
     }
 
     void CreateMapTimer()
@@ -416,7 +444,7 @@ public partial class GameLogicStart : MonoBehaviour
     /// Digits are swapped for letters one to one (1→a … 9→i, 0→j), so 305 becomes "cje". A minus
     /// sign passes through unchanged.
     /// </summary>
-    string EncodeIntVariable(int tempVariable)
+    internal static string EncodeIntVariable(int tempVariable)
     {
         string buffer = string.Empty + tempVariable;
         return buffer.Replace("1", "a").Replace("2", "b").Replace("3", "c").Replace("4", "d").Replace("5", "e").Replace("6", "f").Replace("7", "g").Replace("8", "h").Replace("9", "i").Replace("0", "j");
@@ -426,7 +454,7 @@ public partial class GameLogicStart : MonoBehaviour
     /// Reverses EncodeIntVariable. An empty string returns 0 without parsing, and text that still
     /// fails to parse also returns 0, because TryParse sets its out value to 0 on failure.
     /// </summary>
-    int DecodeIntVariable(string tempVariable)
+    internal static int DecodeIntVariable(string tempVariable)
     {
         int buffer = 0;
         if (tempVariable != string.Empty)

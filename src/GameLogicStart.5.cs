@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using zUnity;
 
 public partial class GameLogicStart : MonoBehaviour
 {
@@ -415,6 +416,101 @@ public partial class GameLogicStart : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Builds the rubies shop in the layout Update places each frame. Online: sprites 0 close,
+    /// 1/3/5/7 packs, 2/4/6/8 buy buttons (products 5 to 8), 9 window, 10 rubies plate, 11 sale
+    /// plate; texts 0/2/4/6 amounts, 1/3/5/7 prices, 8 title, 9 rubies, 10/11 sale. Offline:
+    /// sprites 0 close, 1 window, 2 rubies plate, 3 sale plate; texts 0 no connection, 1 title,
+    /// 2 rubies, 3/4 sale. It pops in like the booster shop, or opens in place when
+    /// createShopAtZero is set.
+    /// </summary>
+    private void CreateRubiesShop()
+    {
+        pinkIsAnimating = true;
+        pinkIsAnimatingUp = !createShopAtZero;
+        pinkIsAppearing = true;
+        pinkAnimationCurrentScale = createShopAtZero ? 1f : pinkAnimationBaseScale;
+        pinkAnimationCurrentAlpha = createShopAtZero ? 1f : 0f;
+        blackFade.size = new Vector2(ConvertVisibleScreenWidth() * bubblesSuperAnimationSpeed / padTouchKoeff, cameraHeight * bubblesSuperAnimationSpeed);
+        blackFade.gameObject.GetComponent<Renderer>().enabled = true;
+        isBlackFading = true;
+        isBlackFadingIn = true;
+        if (blackFade.alpha <= 0)
+            blackFade.depth = -900;
+        blackFade.gameObject.layer = 8;
+
+        AddShopSprite("shopButtonClose", -997);
+        if (isOnline)
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                AddShopSprite("rubiesPack" + i, -996);
+                AddShopSprite("shopButtonGreen", -996);
+            }
+        }
+        AddShopSprite("shopLabelBack", -995);
+        AddShopSprite("rubiesMenu", -996);
+        AddShopSprite("goldLabel", -996);
+
+        if (isOnline)
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                AddShopText("x " + rubiesPackAmounts[i], 40);
+                AddShopText(rubiesPackPrices[i], 36);
+            }
+        }
+        else
+            AddShopText(isEnglish ? "No connection\nto the internet!" : "Нет соединения\nс интернетом!", 45);
+        AddShopText(isEnglish ? "Rubies" : "Рубины", 50);
+        AddShopText(string.Empty + DecodeIntVariable(rubies), 32);
+        AddShopText(isEnglish ? "Sale" : "Скидка", 28);
+        AddShopText(saleTimer > 0f ? Mathf.RoundToInt(saleTimer) / 3600 + "h" : string.Empty, 28);
+    }
+
+    private void AddShopSprite(string frame, int depth)
+    {
+        OTSprite sprite = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+        sprite._spriteContainer = SharkTextures;
+        sprite.frameName = frame;
+        sprite.realSizeX = sprite.size.x;
+        sprite.realSizeY = sprite.size.y;
+        sprite.depth = depth;
+        sprite.position = new Vector2(-9999f, 0f);
+        sprite.gameObject.layer = 8;
+        shopSpritesList.Add(sprite);
+    }
+
+    private void AddShopText(string text, int size)
+    {
+        GameObject shopText = Instantiate(textPrefab, new Vector3(-999f, 0f, -200f), Quaternion.identity) as GameObject;
+        shopText.GetComponent<GUIText>().fontSize = (int)(size * pinkAnimationCurrentScale * padTouchKoeff * fontSizeMultiplier);
+        shopText.GetComponent<GUIText>().transform.position = new Vector3(WidthToScreen(-9999f), HeightToScreen(0), -200f);
+        shopText.GetComponent<GUIText>().color = new Color(1.0f, 1.0f, 1.0f, pinkAnimationCurrentAlpha);
+        shopText.GetComponent<GUIText>().text = text;
+        shopText.layer = 8;
+        shopTextsList.Add(shopText);
+        shopTextsSizesList.Add(size);
+    }
+
+    /// <summary>
+    /// Destroys the rubies shop and clears its three parallel lists, like RemoveBoostersShopLabel.
+    /// </summary>
+    private void RemoveRubiesShop()
+    {
+        for (int i = 0; i < shopSpritesList.Count; i++)
+        {
+            Destroy(shopSpritesList[i].gameObject);
+        }
+        for (int i = 0; i < shopTextsList.Count; i++)
+        {
+            Destroy(shopTextsList[i]);
+        }
+        shopSpritesList.Clear();
+        shopTextsList.Clear();
+        shopTextsSizesList.Clear();
+    }
+
     public void CallUnityFromFakePurchases(string message)
     {
     }
@@ -625,10 +721,28 @@ public partial class GameLogicStart : MonoBehaviour
     }
 
     /// <summary>
-    /// Currently builds only the gold and sun labels. vipSprite is never created here.
+    /// Builds the VIP label at the right edge, with the sale countdown text under it, unless it
+    /// is already there, then the gold and sun labels.
     /// </summary>
     private void CreateVipLabel()
     {
+        if (vipSprite == null)
+        {
+            vipSprite = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+            vipSprite._spriteContainer = SharkTextures;
+            vipSprite.frameName = "vipLabel";
+            vipSprite.realSizeX = vipSprite.size.x;
+            vipSprite.realSizeY = vipSprite.size.y;
+            vipSprite.depth = -940;
+            vipSprite.position = new Vector2(visibleScreenWidth / (2f * padTouchKoeff) - chLabelMaximumDY - vipSprite.size.x / 2f, cameraHeight / 2f - 143f);
+            vipSprite.gameObject.layer = 8;
+
+            GameObject vipText = Instantiate(textPrefab, new Vector3(-999f, 0, -200), Quaternion.identity) as GameObject;
+            vipText.GetComponent<GUIText>().fontSize = (int)(24f * padTouchKoeff * fontSizeMultiplier);
+            vipText.GetComponent<GUIText>().transform.position = new Vector3(WidthToScreen(vipSprite.position.x), HeightToScreen(vipSprite.position.y - vipSprite.size.y / 2f), -200f);
+            vipText.layer = 8;
+            vipTextsList.Add(vipText);
+        }
         CreateGoldLabel();
     }
 
@@ -713,3 +827,5 @@ public partial class GameLogicStart : MonoBehaviour
         PlayerPrefs.SetString("RetentionZYC", retention);
     }
 }
+
+public enum ShoppingBoosters { HAMMER = 1, BRUSH = 2, DROP = 3, GIFT = 4, RUBIES_10 = 5, SUPER_SALE = 6 }

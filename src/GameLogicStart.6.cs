@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
+using zUnity;
 
 public partial class GameLogicStart : MonoBehaviour
 {
@@ -139,6 +141,51 @@ public partial class GameLogicStart : MonoBehaviour
         PlayerPrefs.SetFloat("HoursTimers23ZYC", hoursTimers[23]);
     }
 
+
+    /// <summary>
+    /// Saves what the next scene and the next run read back in Start: lives and their timers, the
+    /// currencies (encoded), progress and the running timers, then the hour timers and stars.
+    /// </summary>
+    void PassVariables()
+    {
+        PlayerPrefs.SetString("LivesSZZC", lives);
+        PlayerPrefs.SetString("RubiesSZZC", rubies);
+        PlayerPrefs.SetString("GoldSZZC", gold);
+        PlayerPrefs.SetString("MoneySZZC", money);
+        PlayerPrefs.SetString("SunsSZZC", suns);
+        PlayerPrefs.SetInt("OpenedLevelZYC", openedLevel);
+        PlayerPrefs.SetInt("GameSessionsZYC", gameSessions);
+        PlayerPrefs.SetFloat("ChTimerZYC", chTimer);
+        PlayerPrefs.SetFloat("SaleTimerZYC", saleTimer);
+        PlayerPrefs.SetFloat("FarmTimerZYC", farmTimer);
+        PlayerPrefs.SetFloat("FarmPushTimerZYC", farmPushTimer);
+        PlayerPrefs.SetFloat("SuperShopStartTimerZYC", superShopStartTimer);
+        EncryptedPlayerPrefs.SetFloat("InfiniteLivesTimerZYC", infiniteLivesTimer);
+        EncryptedPlayerPrefs.SetFloat("LivesTimerZYC", livesTimer);
+        EncryptedPlayerPrefs.SetFloat("GTTimerZYC", gtTimer);
+        SaveAllTimers();
+        SaveAllStars();
+        PlayerPrefs.Save();
+    }
+
+    /// <summary>
+    /// Starts the closing animation; Update runs the close action for this type once it ends.
+    /// </summary>
+    void StartPinkDisappearing(int type)
+    {
+        pinkAnimationDisappearType = type;
+        pinkIsAnimating = true;
+        pinkIsAppearing = false;
+    }
+
+    /// <summary>
+    /// Answers once, on the next frame, whether the device can reach the internet.
+    /// </summary>
+    IEnumerator checkInternetConnection(Action<bool> action)
+    {
+        yield return null;
+        action(Application.internetReachability != NetworkReachability.NotReachable);
+    }
     
     /// <summary>
     /// One key per level, numbered 0 to maximumLevels-1. starsOnLevel must hold at least

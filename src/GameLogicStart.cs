@@ -1,8 +1,201 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
+using zUnity;
 
 public partial class GameLogicStart : MonoBehaviour
 {
+	/// <summary>
+	/// Sets the start screen going: reads back what PassVariables and the other scenes saved,
+	/// sets the values Update reads before anything assigns them, then builds the screen.
+	/// </summary>
+	private void Start()
+	{
+		Application.targetFrameRate = 60;
+		currentMode = 1;
+		useMouse = false;
+		isEditor = false;
+		isEnglish = true;
+		isOnline = Application.internetReachability != NetworkReachability.NotReachable;
+		firstEncryption = true;
+		curTime = DateTime.Now;
+		if (sM == null)
+		{
+			sM = SManager.Instance;
+		}
+
+		// Tuning values of the scene.
+		nextFadingSpeed = 2f;
+		openGreenAlphaSpeed = 1f;
+		tutorialAlphaSpeed = 2f;
+		putorialFingerScaleSpeed = 1f;
+		putorialFingerScaleMoveSpeed = 1f;
+		putorialFingerMinScale = 0.8f;
+		bubbleScaleSpeed = 0.1f;
+		bubblesSuperAnimationSpeed = 1.4f;
+		bubblesSuperAnimationMaximum = 1.2f;
+		bubblesSuperAnimationMinimum = 0.8f;
+		dialogWindowBaseScale = 0.95f;
+		dialogWindowMaximumScale = 1.05f;
+		bubbleDestroyLine = cameraHeight / 2f + 100f;
+		fishDestroyLineY = screenHeight / 2f + 300f;
+		minGenerationTime = 3f;
+		maxGenerationTime = 6f;
+		minBubbleGenerationTime = 1f;
+		maxBubbleGenerationTime = 3f;
+		minFishScale = 0.6f;
+		maxFishScale = 1f;
+		minFishSpeed = 30f;
+		maxFishSpeed = 60f;
+		minFishYSpeed = 5f;
+		maxFishYSpeed = 15f;
+		aCrabDY = 200f;
+		aSealDY = 100f;
+		helpMTime = 1f;
+		livesTime = 1800f;
+		analTime = 60f;
+		analTimer = analTime;
+		currentDBTimer = jellyFishY;
+		chestHeartsMode = true;
+		chestShowIsAnimating = true;
+		chestLText = "Open!";
+		saleTimerIsUp = true;
+
+		// Saved values.
+		EncryptedPlayerPrefs.keys = new string[5];
+		EncryptedPlayerPrefs.keys[0] = "KEY_PLACEHOLDER_0";
+		EncryptedPlayerPrefs.keys[1] = "KEY_PLACEHOLDER_1";
+		EncryptedPlayerPrefs.keys[2] = "KEY_PLACEHOLDER_2";
+		EncryptedPlayerPrefs.keys[3] = "KEY_PLACEHOLDER_3";
+		EncryptedPlayerPrefs.keys[4] = "KEY_PLACEHOLDER_4";
+		isFCutScene = PlayerPrefs.GetInt("SFCutSceneZYC", 1) == 1;
+		playerID = PlayerPrefs.GetInt("PlayerIDZZC", -1);
+		pIDChanges = PlayerPrefs.GetInt("PIDChangesZYC", 0);
+		levelsId = PlayerPrefs.GetInt("LevelsIdZZC", 0);
+		ggID = PlayerPrefs.GetInt("GGIDZZC", 0);
+		firstDate = PlayerPrefs.GetString("FirstDateZYC", string.Empty);
+		retention = PlayerPrefs.GetString("RetentionZYC", string.Empty);
+		lives = PlayerPrefs.GetString("LivesSZZC", EncodeIntVariable(5));
+		fLives = DecodeIntVariable(lives);
+		rubies = PlayerPrefs.GetString("RubiesSZZC", EncodeIntVariable(0));
+		gold = PlayerPrefs.GetString("GoldSZZC", EncodeIntVariable(0));
+		money = PlayerPrefs.GetString("MoneySZZC", EncodeIntVariable(0));
+		suns = PlayerPrefs.GetString("SunsSZZC", EncodeIntVariable(0));
+		fSuns = DecodeIntVariable(suns);
+		openedLevel = PlayerPrefs.GetInt("OpenedLevelZYC", 1);
+		gameSessions = PlayerPrefs.GetInt("GameSessionsZYC", 0);
+		chTimer = PlayerPrefs.GetFloat("ChTimerZYC", 0f);
+		saleTimer = PlayerPrefs.GetFloat("SaleTimerZYC", 0f);
+		farmTimer = PlayerPrefs.GetFloat("FarmTimerZYC", 0f);
+		farmPushTimer = PlayerPrefs.GetFloat("FarmPushTimerZYC", 0f);
+		superShopStartTimer = PlayerPrefs.GetFloat("SuperShopStartTimerZYC", 0f);
+		infiniteLivesTimer = EncryptedPlayerPrefs.GetFloat("InfiniteLivesTimerZYC", 0f);
+		livesTimer = EncryptedPlayerPrefs.GetFloat("LivesTimerZYC", 0f);
+		gtTimer = EncryptedPlayerPrefs.GetFloat("GTTimerZYC", 0f);
+		movesButtonCounter = EncryptedPlayerPrefs.GetString("MovesButtonCounterSZYC", EncodeIntVariable(0));
+		paintButtonCounter = EncryptedPlayerPrefs.GetString("PaintButtonCounterSZYC", EncodeIntVariable(0));
+		colorButtonCounter = EncryptedPlayerPrefs.GetString("ColorButtonCounterSZYC", EncodeIntVariable(0));
+		spawnButtonCounter = EncryptedPlayerPrefs.GetString("SpawnButtonCounterSZYC", EncodeIntVariable(0));
+		shuffleButtonCounter = EncryptedPlayerPrefs.GetString("ShuffleButtonCounterSZYC", EncodeIntVariable(0));
+		superMovesButtonCounter = EncryptedPlayerPrefs.GetString("SuperMovesButtonCounterZYC", EncodeIntVariable(0));
+		hoursTimers = new float[24];
+		for (int i = 0; i < 24; i++)
+		{
+			hoursTimers[i] = PlayerPrefs.GetFloat("HoursTimers" + i + "ZYC", 0f);
+		}
+		starsOnLevel = new int[maximumLevels];
+		for (int i = 0; i < maximumLevels; i++)
+		{
+			starsOnLevel[i] = PlayerPrefs.GetInt("StarsOnLevelZYC" + i, 0);
+		}
+		strangeInts = new int[100];
+		prevQuaters = new int[4];
+
+		// Bubbles and fish: five slots, three animation keys, one animation each.
+		bubbles = new OTSprite[5];
+		bubblesPositions = new Vector2[5];
+		bubblesSizes = new Vector2[5];
+		bubbleScale = new float[5];
+		bubbleScaleUp = new bool[5];
+		bubbleSpeed = new float[5];
+		bubblesSuperAnimation = new bool[5];
+		bubblesSuperAnimationIn = new int[5];
+		fishes = new OTSprite[5];
+		fishesPositions = new Vector2[5];
+		fishesSizes = new Vector2[5];
+		fishesAlphas = new float[5];
+		fishesAccelerationTimer = new float[5];
+		animX = Jagged(5); animY = Jagged(5); animVX = Jagged(5); animVY = Jagged(5); animRealScale = Jagged(5);
+		animDX = Jagged(5); animDY = Jagged(5); animScaleX = Jagged(5); animScaleY = Jagged(5);
+		timers = new float[][][] { Jagged(5), Jagged(5), Jagged(5) };
+		dXS = new float[][][] { Jagged(5), Jagged(5), Jagged(5) };
+		dYS = new float[][][] { Jagged(5), Jagged(5), Jagged(5) };
+		scaleXS = new float[][][] { Jagged(5), Jagged(5), Jagged(5) };
+		scaleYS = new float[][][] { Jagged(5), Jagged(5), Jagged(5) };
+		angleS = new float[][][] { Jagged(5), Jagged(5), Jagged(5) };
+
+		// Full-screen sprites that Update drives: the black overlay, the fade and the loading label.
+		blackFade = CreateHiddenSprite("blackFade", -900);
+		blackFade.size = new Vector2(ConvertVisibleScreenWidth() * bubblesSuperAnimationSpeed / padTouchKoeff, cameraHeight * bubblesSuperAnimationSpeed);
+		fadeSprite = CreateHiddenSprite("blackFade", -999);
+		fadeSprite.size = blackFade.size;
+		lLabel = CreateHiddenSprite("loadingLabel", -1000);
+		lLabel.enabled = false;
+		backgroundSprite = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+		backgroundSprite._spriteContainer = SharkTextures;
+		backgroundSprite.frameName = "background";
+		backgroundSprite.size = new Vector2(ConvertVisibleScreenWidth() / padTouchKoeff, cameraHeight);
+		backgroundSprite.depth = 100;
+
+		fontSizeMultiplier = FontSizeMultiplier();
+		CreateBubbles();
+		CreateFishes();
+		PreGenerateFishes();
+		CreateMapTimer();
+		CreateRubiesLabel();
+		CreateNextButtons();
+		CreatePutorial();
+		CreateHelpTurtle();
+		dialogWindowBaseSizeX = dialogWindowSizeX;
+		dialogWindowBaseSizeY = dialogWindowSizeY;
+		dialogWindow1BaseSizeX = dialogWindowSizeX;
+		dialogWindow1BaseSizeY = dialogWindowSizeY;
+		if (isFCutScene)
+		{
+			// The intro starts with a fade to black; Update then runs its 10 s timeline.
+			fadeSprite.size = new Vector2(ConvertVisibleScreenWidth() * 1.4f / padTouchKoeff, cameraHeight + 80f);
+			fadeSprite.gameObject.GetComponent<Renderer>().enabled = true;
+			isFading = true;
+			isFadingIn = true;
+		}
+	}
+
+	float[][] Jagged(int count)
+	{
+		float[][] array = new float[count][];
+		for (int i = 0; i < count; i++)
+		{
+			array[i] = new float[1];
+		}
+		return array;
+	}
+
+	/// <summary>
+	/// A centred sprite, hidden and transparent until Update fades it in.
+	/// </summary>
+	OTSprite CreateHiddenSprite(string frame, int depth)
+	{
+		OTSprite sprite = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+		sprite._spriteContainer = SharkTextures;
+		sprite.frameName = frame;
+		sprite.alpha = 0f;
+		sprite.depth = depth;
+		sprite.position = new Vector2(0f, 0f);
+		sprite.gameObject.layer = 8;
+		sprite.gameObject.GetComponent<Renderer>().enabled = false;
+		return sprite;
+	}
+
 	/// <summary>
 	/// Per-frame driver of the start screen. While allStopped is false it runs timers, animations,
 	/// modal windows and taps. After allStopped it only fades the loading label in and then loads
@@ -36,8 +229,8 @@ public partial class GameLogicStart : MonoBehaviour
 				{
 					// Lives are held encoded. Decode, add one, re-encode, and keep fLives as the
 					// plain copy that the display and checks read.
-					lives = this.EncodeIntVariable(this.DecodeIntVariable(lives) + 1);
-					fLives = this.DecodeIntVariable(lives);
+					lives = EncodeIntVariable(DecodeIntVariable(lives) + 1);
+					fLives = DecodeIntVariable(lives);
 					// Refill keeps running until five lives. At five the timer is parked at zero,
 					// which the display reads as "Full".
 					if (fLives < 5)
@@ -1216,7 +1409,7 @@ public partial class GameLogicStart : MonoBehaviour
 				if (secondBoostersShopTextsList.Count > 4)
 				{
 					// Shows the current decoded rubies balance in the window.
-					secondBoostersShopTextsList[4].GetComponent<GUIText>().text = string.Empty + this.DecodeIntVariable(rubies);
+					secondBoostersShopTextsList[4].GetComponent<GUIText>().text = string.Empty + DecodeIntVariable(rubies);
 					if (secondBoostersShopTextsList.Count > 5)
 					{
 						int totalSeconds = Mathf.RoundToInt(saleTimer);
@@ -1904,12 +2097,12 @@ public partial class GameLogicStart : MonoBehaviour
 				{
 					if (shopSpritesList.Count > rubies1)
 					{
-						shopTextsList[9].GetComponent<GUIText>().text = string.Empty + this.DecodeIntVariable(rubies);
+						shopTextsList[9].GetComponent<GUIText>().text = string.Empty + DecodeIntVariable(rubies);
 					}
 				}
 				else if (shopTextsList.Count > 2)
 				{
-					shopTextsList[2].GetComponent<GUIText>().text = string.Empty + this.DecodeIntVariable(rubies);
+					shopTextsList[2].GetComponent<GUIText>().text = string.Empty + DecodeIntVariable(rubies);
 				}
 				if (!pinkIsAnimating)
 				{
@@ -2583,41 +2776,41 @@ public partial class GameLogicStart : MonoBehaviour
 								if (currentShoppingBooster == 1)
 								{
 									hamTotalCounter++;
-									movesButtonCounter = this.EncodeIntVariable(DecodeIntVariable(movesButtonCounter) + 1);
+									movesButtonCounter = EncodeIntVariable(DecodeIntVariable(movesButtonCounter) + 1);
 									fMovesButtonCounter = DecodeIntVariable(movesButtonCounter);
 									EncryptedPlayerPrefs.SetString("MovesButtonCounterSZYC", movesButtonCounter);
 								}
 								if (currentShoppingBooster == 2)
 								{
 									bruTotalCounter++;
-									paintButtonCounter = this.EncodeIntVariable(DecodeIntVariable(paintButtonCounter) + 1);
+									paintButtonCounter = EncodeIntVariable(DecodeIntVariable(paintButtonCounter) + 1);
 									fPaintButtonCounter = DecodeIntVariable(paintButtonCounter);
 									EncryptedPlayerPrefs.SetString("PaintButtonCounterSZYC", paintButtonCounter);
 								}
 								if (currentShoppingBooster == 3)
 								{
 									bucTotalCounter++;
-									colorButtonCounter = this.EncodeIntVariable(DecodeIntVariable(colorButtonCounter) + 1);
+									colorButtonCounter = EncodeIntVariable(DecodeIntVariable(colorButtonCounter) + 1);
 									fColorButtonCounter = DecodeIntVariable(colorButtonCounter);
 									EncryptedPlayerPrefs.SetString("ColorButtonCounterSZYC", colorButtonCounter);
 								}
 								if (currentShoppingBooster == turtleMaxKeyFrames)
 								{
 									spaTotalCounter++;
-									spawnButtonCounter = this.EncodeIntVariable(DecodeIntVariable(spawnButtonCounter) + 1);
+									spawnButtonCounter = EncodeIntVariable(DecodeIntVariable(spawnButtonCounter) + 1);
 									fSpawnButtonCounter = DecodeIntVariable(spawnButtonCounter);
 									EncryptedPlayerPrefs.SetString("SpawnButtonCounterSZYC", spawnButtonCounter);
 								}
 								if (currentShoppingBooster == 22)
 								{
 									shuTotalCounter++;
-									shuffleButtonCounter = this.EncodeIntVariable(DecodeIntVariable(shuffleButtonCounter) + 1);
+									shuffleButtonCounter = EncodeIntVariable(DecodeIntVariable(shuffleButtonCounter) + 1);
 									fShuffleButtonCounter = DecodeIntVariable(shuffleButtonCounter);
 									EncryptedPlayerPrefs.SetString("ShuffleButtonCounterSZYC", shuffleButtonCounter);
 								}
 								if (currentShoppingBooster == 4)
 								{
-									superMovesButtonCounter = this.EncodeIntVariable(DecodeIntVariable(superMovesButtonCounter) + 1);
+									superMovesButtonCounter = EncodeIntVariable(DecodeIntVariable(superMovesButtonCounter) + 1);
 									EncryptedPlayerPrefs.SetString("SuperMovesButtonCounterZYC", superMovesButtonCounter);
 								}
 								if (currentShoppingBooster == 6)
@@ -2646,41 +2839,41 @@ public partial class GameLogicStart : MonoBehaviour
 								if (currentShoppingBooster == 1)
 								{
 									hamTotalCounter++;
-									movesButtonCounter = this.EncodeIntVariable(DecodeIntVariable(movesButtonCounter) + 1);
+									movesButtonCounter = EncodeIntVariable(DecodeIntVariable(movesButtonCounter) + 1);
 									fMovesButtonCounter = DecodeIntVariable(movesButtonCounter);
 									EncryptedPlayerPrefs.SetString("MovesButtonCounterSZYC", movesButtonCounter);
 								}
 								if (currentShoppingBooster == 2)
 								{
 									bruTotalCounter++;
-									paintButtonCounter = this.EncodeIntVariable(DecodeIntVariable(paintButtonCounter) + 1);
+									paintButtonCounter = EncodeIntVariable(DecodeIntVariable(paintButtonCounter) + 1);
 									fPaintButtonCounter = DecodeIntVariable(paintButtonCounter);
 									EncryptedPlayerPrefs.SetString("PaintButtonCounterSZYC", paintButtonCounter);
 								}
 								if (currentShoppingBooster == 3)
 								{
 									bucTotalCounter++;
-									colorButtonCounter = this.EncodeIntVariable(DecodeIntVariable(colorButtonCounter) + 1);
+									colorButtonCounter = EncodeIntVariable(DecodeIntVariable(colorButtonCounter) + 1);
 									fColorButtonCounter = DecodeIntVariable(colorButtonCounter);
 									EncryptedPlayerPrefs.SetString("ColorButtonCounterSZYC", colorButtonCounter);
 								}
 								if (currentShoppingBooster == turtleMaxKeyFrames)
 								{
 									spaTotalCounter++;
-									spawnButtonCounter = this.EncodeIntVariable(DecodeIntVariable(spawnButtonCounter) + 1);
+									spawnButtonCounter = EncodeIntVariable(DecodeIntVariable(spawnButtonCounter) + 1);
 									fSpawnButtonCounter = DecodeIntVariable(spawnButtonCounter);
 									EncryptedPlayerPrefs.SetString("SpawnButtonCounterSZYC", spawnButtonCounter);
 								}
 								if (currentShoppingBooster == 22)
 								{
 									shuTotalCounter++;
-									shuffleButtonCounter = this.EncodeIntVariable(DecodeIntVariable(shuffleButtonCounter) + 1);
+									shuffleButtonCounter = EncodeIntVariable(DecodeIntVariable(shuffleButtonCounter) + 1);
 									fShuffleButtonCounter = DecodeIntVariable(shuffleButtonCounter);
 									EncryptedPlayerPrefs.SetString("ShuffleButtonCounterSZYC", shuffleButtonCounter);
 								}
 								if (currentShoppingBooster == 4)
 								{
-									superMovesButtonCounter = this.EncodeIntVariable(DecodeIntVariable(superMovesButtonCounter) + 1);
+									superMovesButtonCounter = EncodeIntVariable(DecodeIntVariable(superMovesButtonCounter) + 1);
 									EncryptedPlayerPrefs.SetString("SuperMovesButtonCounterZYC", superMovesButtonCounter);
 								}
 							}
@@ -2953,4 +3146,97 @@ public partial class GameLogicStart : MonoBehaviour
 			}
 		}
 	}
+
+	// Scene (inspector) values.
+	public GameObject textPrefab;
+	public OTContainer SharkTextures, SharkTextures2, SunPointTextures;
+	public SManager sM;
+	public float screenWidth, visibleScreenWidth, screenHeight, cameraHeight, padTouchKoeff;
+	// Store pack amounts and prices shown in the rubies shop (products 5 to 8).
+	private int[] rubiesPackAmounts = { 10, 25, 60, 150 };
+	private string[] rubiesPackPrices = { "$0.99", "$1.99", "$3.99", "$7.99" };
+
+	// Values that stand where a literal stood.
+	private byte rubies1 = 10;
+	private int maximumLevels = 200, maxQuaters = 8, noSunsLevel = 12, turtleMaxKeyFrames = 21;
+	private float chLabelMaximumDY = 20f, jellyFishX = 52f, jellyFishY = 60f, newLightFishSizeX = 88f,
+		newOFishSizeX = 96f, newOFishSizeY = 72f, newWhaleSizeX = 180f, newYBFishSizeX = 92f,
+		pinkAnimationBaseScale = 0.8f, pinkAnimationDisappearMinimumScale = 0.7f, sharkX = 222f;
+
+	private bool allStopped, chestHeartsMode, chestShowIsAnimating, chLabelIsRight, crabDialogWindowIsAnimating,
+		crabDialogWindowIsUp, createShopAtZero, dialogWindowIsAnimating, dialogWindowIsUp, disableBubbles,
+		disableFishes, firstEncryption, goingForChest, goToFarm, helpCrabIsAnimating, helpCrabReverseAnimating,
+		helpTurtleIsAnimating, isBlackFading, isBlackFadingIn, isEditor, isEnglish, isFading, isFadingIn, isFCutScene,
+		isGiftState, isHelpLabel, isOnline, lvl4CutScene, notNewSession, pinkIsAnimating, pinkIsAnimatingUp,
+		pinkIsAppearing, saleTimerIsUp, sunsFullAlphaIsUp, useMouse;
+	private byte currentBoosterWindow, lastItem;
+	private int baseFarmLaunches, baseTotalBuildings, baseTotalFishes, baseTotalGold, baseVersion, brushesBought,
+		bruTotalCounter, bubblesCounter, bucketsBought, bucTotalCounter, chstLTries, crabDialogWindowType,
+		currentBubble, currentHelpLabel, currentMode, currentPurchases, currentShoppingBooster, dataBaseVersion,
+		dialogWindowType, fColorButtonCounter, firstDBVersion, firstLevelWasLoaded, fishesCounter, fLives,
+		fMovesButtonCounter, fPaintButtonCounter, fShuffleButtonCounter, fSpawnButtonCounter, fSuns, gameSessions,
+		gameTime1s, gatesOpen, gender, ggID, hammersBought, hamTotalCounter, helpCrabCurrentStep,
+		helpCrabReverseCurrentStep, helpTurtleCurrentStep, isFirstChest, levelsId, livesBought, mapMoney,
+		maxDatabaseLevel, maxLevel, maxLevel1s, mOL, movesBought, nValues, openedLevel, pIDChanges,
+		pinkAnimationDisappearType, playerID, putorialCurrentStep, rPurchases, shuTotalCounter, spaTotalCounter,
+		superEvaluationTotalTries, testFPS, totalBuyLaunches, totalLooses, totalShopLaunches, userFPSTicks, wAT;
+	private float aCrabDY, analTime, analTimer, aSealDY, bubbleDestroyLine, bubbleScaleSpeed,
+		bubblesSuperAnimationMaximum, bubblesSuperAnimationMinimum, bubblesSuperAnimationSpeed,
+		chLabelCurrentDY, chstLT, chTimer, crabDialogWindowDX, crabDialogWindowDY, crabDialogWindowSizeX,
+		crabDialogWindowSizeY, currentBubbleGenerationTime, currentDBTimer, currentGenerationTime,
+		dialogWindow1BaseSizeX, dialogWindow1BaseSizeY, dialogWindowBaseScale, dialogWindowBaseSizeX,
+		dialogWindowBaseSizeY, dialogWindowDX, dialogWindowDY, dialogWindowMaximumScale, dialogWindowSizeX,
+		dialogWindowSizeY, fadeAlpha, farmButtonChangeTimer, farmPushTimer, farmTimer, fCutSceneTimer,
+		fishDestroyLineY, fontSizeMultiplier, gtTimer, helpCrabCurrentSpeed, helpCrabPosX, helpCrabTimer,
+		helpLabelDY1, helpLabelDY2, helpLabelDY3, helpLabelDY4, helpMTime, helpMTimer, helpTurtleCurrentSpeed,
+		helpTurtlePosX, helpTurtleTimer, infiniteLivesTimer, labelsDeltaY, livesTime, livesTimer, lvl5CutSceneDY,
+		maxBubbleGenerationTime, maxFishScale, maxFishSpeed, maxFishYSpeed, maxGenerationTime,
+		minBubbleGenerationTime, minFishScale, minFishSpeed, minFishYSpeed, minGenerationTime, nextFadingSpeed,
+		noCheatDelayTimer, noCheatTimerTimer, openGreenAlphaSpeed, pinkAnimationCurrentAlpha,
+		pinkAnimationCurrentScale, putorialFingerEndX, putorialFingerEndY, putorialFingerMinScale,
+		putorialFingerScaleMoveSpeed, putorialFingerScaleSpeed, putorialFingerTimer, rateUsTimer, realDBTimer,
+		saleTimer, saleTimerDeltaSize, sChestTimer, sound22Timer, sound3Timer,
+		sunsFullCurrentAlpha, superEvaluationTotalPercent, superShopDY, superShopStartTimer, tutorialAlphaSpeed,
+		userFPSValues;
+	private string chestLText, data1String, data2String, debugString, debugString1, debugString2, deviceModel,
+		firstDate, gatesEngHeader, gatesRusHeader, installedApps, location, moneyString, pushEngSmallText2,
+		pushEngSmallText3, pushEngSmallText4, pushEngText2, pushEngText3, pushEngText4, pushRusSmallText2,
+		pushRusSmallText3, pushRusSmallText4, pushRusText2, pushRusText3, pushRusText4, retention, sourceStore,
+		starsString, strangeString, uniqueID, vkID;
+	// Held encoded (EncodeIntVariable / DecodeIntVariable).
+	private string colorButtonCounter, gold, lives, money, movesButtonCounter, paintButtonCounter, rubies,
+		shuffleButtonCounter, spawnButtonCounter, suns, superMovesButtonCounter;
+	private DateTime curTime;
+
+	private GameObject crabTestText, mText, nextButtonText, sunsText, testText;
+	private OTSprite backgroundSprite, blackFade, crabDialogWindow, dialogWindow, fadeSprite, farmSprite, glSprite,
+		goldSprite, helpCrab, helpTurtle, lLabel, mapTimerSprite, nextMenuBubble, rubiesSprite, sunsBackBar, sunsBar,
+		sunsSprite, vipSprite;
+	private OTSprite[] bubbles, fishes;
+	private Vector2[] bubblesPositions, bubblesSizes, fishesPositions, fishesSizes;
+	private bool[] bubbleScaleUp, bubblesSuperAnimation;
+	private int[] bubblesSuperAnimationIn, prevQuaters, starsOnLevel, strangeInts;
+	private float[] bubbleScale, bubbleSpeed, fishesAccelerationTimer, fishesAlphas, hoursTimers;
+	private float[][] animDX, animDY, animRealScale, animScaleX, animScaleY, animVX, animVY, animX, animY;
+	private float[][][] angleS, dXS, dYS, scaleXS, scaleYS, timers;
+
+	private List<OTSprite> chLabelSpritesList = new List<OTSprite>(),
+		helpSpritesList = new List<OTSprite>(),
+		putorialFinger = new List<OTSprite>(),
+		secondBoostersShopSpritesList = new List<OTSprite>(),
+		shopSpritesList = new List<OTSprite>(),
+		superShopSpritesList = new List<OTSprite>(),
+		testSprites = new List<OTSprite>();
+	private List<GameObject> backgroundsList = new List<GameObject>(),
+		chLabelTextsList = new List<GameObject>(),
+		goldTextsList = new List<GameObject>(),
+		helpTextsList = new List<GameObject>(),
+		mapTimerTextsList = new List<GameObject>(),
+		moneyList = new List<GameObject>(),
+		secondBoostersShopTextsList = new List<GameObject>(),
+		shopTextsList = new List<GameObject>(),
+		vipTextsList = new List<GameObject>();
+	private List<int> helpTextsSizesList = new List<int>(),
+		secondBoostersShopTextsSizesList = new List<int>(),
+		shopTextsSizesList = new List<int>();
 }

@@ -60,4 +60,6 @@ public class OTAnimatingSprite : OTSprite
 {
 	public OTAnimation animation;
 	public float speed = 1f;
+	public bool startAtRandomFrame;
+	public bool playOnStart;
 }

@@ -19,6 +19,7 @@ public static class Fresh
 		Screen.width = width;
 		Screen.height = height;
 		Time.deltaTime = 1f / 30f;
+		Application.targetFrameRate = -1;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		return new Host();
 	}

@@ -36,7 +36,7 @@ public class EffectTests
 	public void GaugeDrawsNothingWhenDisabledOrWithoutMaterial()
 	{
 		Host host = Fresh.Host();
-		OGL off = (OGL)host.Spawn(typeof(OGL), new System.Collections.Generic.Dictionary<string, string> { { "percentage", "1" } });
+		OGL off = (OGL)host.Spawn(typeof(OGL), new System.Collections.Generic.Dictionary<string, object> { { "percentage", "1" } });
 		host.Run("frames 1");
 		Assert.Empty(GL.triangles);
 		Fresh.Set(off, "graphEnabled", true);
@@ -50,7 +50,7 @@ public class EffectTests
 	{
 		Host host = Fresh.Host();
 		Time.deltaTime = 0.05f;
-		LightingScript s = (LightingScript)host.Spawn(typeof(LightingScript), new System.Collections.Generic.Dictionary<string, string>());
+		LightingScript s = (LightingScript)host.Spawn(typeof(LightingScript), new System.Collections.Generic.Dictionary<string, object>());
 		Renderer r = s.effect.GetComponent<Renderer>();
 		bool[] seen = new bool[12];
 		for (int i = 0; i < 12; i++) { host.Frames(1); seen[i] = r.enabled; }
@@ -63,7 +63,7 @@ public class EffectTests
 	{
 		Host host = Fresh.Host();
 		Time.deltaTime = 0.25f;
-		PlaneScript s = (PlaneScript)host.Spawn(typeof(PlaneScript), new System.Collections.Generic.Dictionary<string, string>());
+		PlaneScript s = (PlaneScript)host.Spawn(typeof(PlaneScript), new System.Collections.Generic.Dictionary<string, object>());
 		Material m = s.GetComponent<Renderer>().material;
 		host.Frames(1);
 		Assert.Equal(0f, m.GetColor("_TintColor").a);
@@ -83,7 +83,7 @@ public class EffectTests
 	{
 		Host host = Fresh.Host();
 		Time.deltaTime = 0.1f;
-		PlaneScriptGO s = (PlaneScriptGO)host.Spawn(typeof(PlaneScriptGO), new System.Collections.Generic.Dictionary<string, string>());
+		PlaneScriptGO s = (PlaneScriptGO)host.Spawn(typeof(PlaneScriptGO), new System.Collections.Generic.Dictionary<string, object>());
 		s.effect.transform.eulerAngles = new Vector3(0f, 0f, z);
 		host.Frames(1);
 		Assert.Equal(dx, s.effect.transform.position.x, 3);
