@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using zUnity;
 
 public partial class FarmScene : MonoBehaviour {
 

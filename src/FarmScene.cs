@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.SocialPlatforms;
@@ -678,4 +679,377 @@ public partial class FarmScene : MonoBehaviour
         }
     }
     #endregion
+
+    public OTContainer SharkTextures;
+    public OTContainer TempTextures;
+    public GameObject textPrefab;
+    public OTAnimation animation;
+    public OTAnimation animation2;
+    public SManager sM;
+
+    private bool chestHeartsMode;
+    private bool createShopAtZero;
+    private bool firstEncryption;
+    private bool infoLabelIsDown;
+    private bool isBlackFading;
+    private bool isBlackFadingIn;
+    private bool isEditor;
+    private bool isEnglish;
+    private bool isGiftState;
+    private bool isOnline;
+    private bool isStartFakeBuilding;
+    private bool notFakeTimer;
+    private bool notNewSession;
+    private bool pinkIsAnimating;
+    private bool pinkIsAnimatingUp;
+    private bool pinkIsAppearing;
+    private bool tutorialFingerExist;
+
+    private byte currentBoosterWindow;
+
+    private int baseVersion;
+    private int bubblesCounter;
+    private int buildingBeautyShopUnlockFishes = 40;
+    private int buildingCinemaUnlockFishes = 50;
+    private int buildingGatesType;
+    private int buildingHousePriceLevel1;
+    private int buildingMallUnlockFishes = 60;
+    private int buildingStorageUnlockFishes = 70;
+    private int confirmationMenuIndex;
+    private int currentBubble;
+    private int currentBuilding;
+    private int currentBuildingMenu;
+    private int currentShoppingBooster;
+    private int energyConsumption;
+    private int errorID;
+    private int fEnergy;
+    private int fFishes;
+    private int fFood;
+    private int fFresh;
+    private int fishesCounter;
+    private int fLives;
+    private int foodConsumption;
+    private int freshConsumption;
+    private int gameSessions;
+    private int ggID;
+    private int helpID;
+    private int helpState;
+    private int infoLabelNumber;
+    private int infoLabelTicks;
+    private int levelsId;
+    private int maxDatabaseLevel;
+    private int maximumEnergy;
+    private int maximumFishes;
+    private int maximumFood;
+    private int maximumFresh;
+    private int maximumRealBuildings;
+    private int maxQuaters;
+    private int newSpaceMenuIndex;
+    private int newSpacePriceDelta;
+    private int newSpacesBought;
+    private int newUnusedFishes;
+    private int openedLevel;
+    private int pIDChanges;
+    private int playerID;
+    private int selectedFish;
+    private int selectedUnusedFish;
+    private int superFreeFishIndex;
+    private int totalBuyLaunches;
+    private int turtleMaxKeyFrames;
+    private int tutorialCurrentStep;
+
+    private float aHBotDX;
+    private float aHLeftDX;
+    private float aHMiddleRadius;
+    private float aHTopDY;
+    private float bubbleDestroyLine;
+    private float bubblesSuperAnimationSpeed;
+    private float buildingGreenLightAlpha;
+    private float buildingsShopButtonDY;
+    private float buildingsShopCurrentDX;
+    private float buildingsShopMaximumDX;
+    private float buildingsShopNameDY;
+    private float buildingsShopPreviousDX;
+    private float buildingsShopPriceDY;
+    private float buildingsShopSmallLabelsDY = -50.0f;
+    private float buildMenuButtonsDX;
+    private float buildMenuButtonsDY;
+    private float buildMenuFishesBaseDX;
+    private float buildMenuFishesBaseDY;
+    private float buildMenuFishesDX;
+    private float buildMenuFishesTextsDY;
+    private float buildMenuHeaderDY = 160.0f;
+    private float buildMenuResoursesDX;
+    private float buildMenuResoursesDY;
+    private float buildMenuResoursesTextDX = -134.0f;
+    private float buildMenuSmallDescriptionsDY;
+    private float cameraHeight;
+    private float chTimer;
+    private float cScrollingSpeed;
+    private float currentGenerationTime;
+    private float errorTimer;
+    private float farmTimer;
+    private float fishDestroyLineY;
+    private float fishesDestinationsSpeed = 150.0f;
+    private float fontSizeMultiplier;
+    private float freeFishesBottomBorder = -100.0f;
+    private float freeFishesLeftBorder;
+    private float freeFishesMaximumYPercent = 25.0f;
+    private float freeFishesRightBorder;
+    private float freeFishStateDX;
+    private float gtTimer;
+    private float helpTime;
+    private float helpTimer;
+    private float infiniteLivesTimer;
+    private float jellyFishX;
+    private float livesTime;
+    private float livesTimer;
+    private float lvl5CutSceneDY;
+    private float maxFishScale;
+    private float maxFishSpeed;
+    private float maxFishYSpeed;
+    private float maxGenerationTime;
+    private float minFishScale;
+    private float minFishSpeed;
+    private float minFishYSpeed;
+    private float minGenerationTime;
+    private float newOFishSizeX;
+    private float newOFishSizeY;
+    private float newWhaleSizeX;
+    private float newWhaleSizeY;
+    private float notEnoughX;
+    private float notEnoughY;
+    private float padTouchKoeff;
+    private float pinkAnimationBaseScale = 0.8f;
+    private float pinkAnimationCurrentAlpha;
+    private float pinkAnimationCurrentScale;
+    private float pinkAnimationDisappearMinimumScale = 0.7f;
+    private float postGatesDX;
+    private float preGatesDX;
+    private float realBuildingPositionY;
+    private float realBuildingsCurrentDX;
+    private float realBuildingSizeX;
+    private float realBuildingsMaximumDX;
+    private float realBuildingTextDY;
+    private float redResourcesAlpha;
+    private float resourceLabelSizeX;
+    private float rockParllaxMultiplier = 0.9f;
+    private float saleTimer;
+    private float screenHeight;
+    private float sound22Timer;
+    private float sound36Time;
+    private float sound36Timer;
+    private float tempFishSizeX;
+    private float threeFishesTimer;
+    private float tutorialFingerEndX;
+    private float tutorialFingerEndY;
+    private float tutorialFingerTimer;
+    private float visibleScreenWidth;
+
+    private string chestLText;
+    private string deviceModel;
+    private string energy;
+    private string firstDate;
+    private string gold;
+    private string lives;
+    private string pushEngSmallText2;
+    private string pushEngSmallText3;
+    private string pushEngSmallText4;
+    private string pushEngText2;
+    private string pushEngText3;
+    private string pushEngText4;
+    private string pushRusSmallText2;
+    private string pushRusSmallText3;
+    private string pushRusSmallText4;
+    private string pushRusText2;
+    private string pushRusText3;
+    private string pushRusText4;
+    private string retention;
+    private string uniqueID;
+    private string unusedFishes;
+
+    private DateTime curTime;
+
+    private Vector2 energySpritePosition;
+    private Vector2 foodSpritePosition;
+    private Vector2 freshSpritePosition;
+
+    private GameObject energyText;
+    private GameObject fishesText;
+    private GameObject foodText;
+    private GameObject freshText;
+    private GameObject goldText;
+    private GameObject rubiesText;
+
+    private OTSprite blackFade;
+    private OTSprite buildButton;
+    private OTSprite energyLabel;
+    private OTSprite fishesSprite;
+    private OTSprite fishRemnant;
+    private OTSprite foodLabel;
+    private OTSprite freshLabel;
+    private OTSprite goldSprite;
+    private OTSprite mapButton;
+    private OTSprite resourcesSprite;
+    private OTSprite rubiesSprite;
+    private OTSprite textSign;
+    private OTSprite tutorialFinger;
+
+    private int[] bCurrentFishes;
+    private int[] bLevels;
+    private int[] bTypes;
+    private int[] bubblesSuperAnimationIn;
+    private int[] notEnoughPositions;
+    private int[] prevQuaters;
+    private int[] starsOnLevel;
+
+    private float[] bStateTimers;
+    private float[] bubbleScale;
+    private float[] bubbleSpeed;
+    private float[] fishesAccelerationTimer;
+    private float[] fishesAlphas;
+    private float[] hoursTimers;
+
+    private bool[] bubbleScaleUp;
+    private bool[] bubblesSuperAnimation;
+
+    private Vector2[] bubblesPositions;
+    private Vector2[] bubblesSizes;
+    private Vector2[] fishesPositions;
+    private Vector2[] fishesSizes;
+
+    private OTSprite[] bubbles;
+    private OTSprite[] fishes;
+
+    private float[][] animAngle;
+    private float[][] animDX;
+    private float[][] animDY;
+    private float[][] animFrameRate;
+    private float[][] animMaxDT;
+    private float[][] animRealScale;
+    private float[][] animScaleX;
+    private float[][] animScaleY;
+    private float[][] animVX;
+    private float[][] animVY;
+    private float[][] animX;
+    private float[][] animY;
+    private float[][] freeDXS;
+    private float[][] freeDYS;
+    private float[][] freeScaleXS;
+    private float[][] freeScaleYS;
+    private float[][] freeTimers;
+
+    private float[][][] alphaS;
+    private float[][][] angleS;
+    private float[][][] dXS;
+    private float[][][] dYS;
+    private float[][][] scaleXS;
+    private float[][][] scaleYS;
+    private float[][][] timers;
+
+    private List<int> aHCurrentState = new List<int>();
+    private List<int> buildingCurrentFishes = new List<int>();
+    private List<int> buildingLevels = new List<int>();
+    private List<int> buildingMaximumFishes = new List<int>();
+    private List<int> buildingsShopTypes = new List<int>();
+    private List<int> buildingTypes = new List<int>();
+    private List<int> freeFishesFinalStates = new List<int>();
+    private List<int> freeFishesStatesList = new List<int>();
+    private List<int> freeFishesType = new List<int>();
+    private List<int> realBuildingsResourcesTries = new List<int>();
+    private List<int> secondBoostersShopTextsSizesList = new List<int>();
+
+    private List<float> aHAccelerationsList = new List<float>();
+    private List<float> aHCircle4A = new List<float>();
+    private List<float> aHCircle4B = new List<float>();
+    private List<float> aHCircle4R = new List<float>();
+    private List<float> aHParabolic1A = new List<float>();
+    private List<float> aHParabolic1B = new List<float>();
+    private List<float> aHParabolic1C = new List<float>();
+    private List<float> aHParabolic2A = new List<float>();
+    private List<float> aHParabolic2B = new List<float>();
+    private List<float> aHParabolic2C = new List<float>();
+    private List<float> aHParabolic3A = new List<float>();
+    private List<float> aHParabolic3B = new List<float>();
+    private List<float> aHParabolic3C = new List<float>();
+    private List<float> buildingPositionsX = new List<float>();
+    private List<float> buildingsShopPositionsX = new List<float>();
+    private List<float> buildingTimersList = new List<float>();
+    private List<float> freeAnimX = new List<float>();
+    private List<float> freeAnimY = new List<float>();
+    private List<float> freeFishesDestinationsX = new List<float>();
+    private List<float> freeFishesDestinationsY = new List<float>();
+    private List<float> freeFishesSpeedX = new List<float>();
+    private List<float> freeFishesSpeedY = new List<float>();
+    private List<float> realBuildingsResourcesDY = new List<float>();
+    private List<float> realBuildingsResourcesTimer = new List<float>();
+    private List<float> unusedFishesBaseXList = new List<float>();
+    private List<float> unusedFishesBaseYList = new List<float>();
+    private List<float> unusedFishesDestinationsXList = new List<float>();
+    private List<float> unusedFishesDestinationsYList = new List<float>();
+    private List<float> unusedFishesPositionsXList = new List<float>();
+    private List<float> unusedFishesPositionsYList = new List<float>();
+
+    private List<bool> freeFishIsDown = new List<bool>();
+    private List<bool> freeFishIsRight = new List<bool>();
+    private List<bool> realBuildingsResourcesGoingDown = new List<bool>();
+    private List<bool> unusedFishesSuperSwimming = new List<bool>();
+
+    private List<Vector2> aHBotsList = new List<Vector2>();
+    private List<Vector2> aHLeftsList = new List<Vector2>();
+    private List<Vector2> aHMiddlesList = new List<Vector2>();
+    private List<Vector2> aHTopsList = new List<Vector2>();
+    private List<Vector2> animatedHeartsPosition = new List<Vector2>();
+
+    private List<OTSprite> animatedHeartsList = new List<OTSprite>();
+    private List<OTSprite> bShopBuildings = new List<OTSprite>();
+    private List<OTSprite> bShopBuyButtons = new List<OTSprite>();
+    private List<OTSprite> bShopLabel = new List<OTSprite>();
+    private List<OTSprite> bShopLabels = new List<OTSprite>();
+    private List<OTSprite> buildingGreenLightsList = new List<OTSprite>();
+    private List<OTSprite> buildMenuButtonsList = new List<OTSprite>();
+    private List<OTSprite> buildMenuCloseButtonList = new List<OTSprite>();
+    private List<OTSprite> buildMenuFishesList = new List<OTSprite>();
+    private List<OTSprite> buildMenuLabelsList = new List<OTSprite>();
+    private List<OTSprite> buildMenuResoursesList = new List<OTSprite>();
+    private List<OTSprite> confirmationMenuSprites = new List<OTSprite>();
+    private List<OTSprite> freeFishesSpritesList = new List<OTSprite>();
+    private List<OTSprite> infoSprites = new List<OTSprite>();
+    private List<OTSprite> newSpaceMenuSprites = new List<OTSprite>();
+    private List<OTSprite> notEnoughResourcesLabels = new List<OTSprite>();
+    private List<OTSprite> realBuildings = new List<OTSprite>();
+    private List<OTSprite> realBuildingsResources = new List<OTSprite>();
+    private List<OTSprite> secondBoostersShopSpritesList = new List<OTSprite>();
+    private List<OTSprite> shopSpritesList = new List<OTSprite>();
+
+    private List<OTAnimatingSprite> freeFishesList = new List<OTAnimatingSprite>();
+    private List<OTAnimatingSprite> unusedFishesList = new List<OTAnimatingSprite>();
+
+    private List<GameObject> bShopDescriptions = new List<GameObject>();
+    private List<GameObject> bShopNames = new List<GameObject>();
+    private List<GameObject> bShopPrices = new List<GameObject>();
+    private List<GameObject> buildMenuButtonsTextsList = new List<GameObject>();
+    private List<GameObject> buildMenuDescriptionsList = new List<GameObject>();
+    private List<GameObject> buildMenuFishesTextsList = new List<GameObject>();
+    private List<GameObject> buildMenuHeadersList = new List<GameObject>();
+    private List<GameObject> buildMenuResoursesTextList = new List<GameObject>();
+    private List<GameObject> buildMenuSmallDescriptionsList = new List<GameObject>();
+    private List<GameObject> buildMenuTimesList = new List<GameObject>();
+    private List<GameObject> chLabelTextsList = new List<GameObject>();
+    private List<GameObject> confirmationMenuTexts = new List<GameObject>();
+    private List<GameObject> infoTexts = new List<GameObject>();
+    private List<GameObject> newSpaceMenuTexts = new List<GameObject>();
+    private List<GameObject> notEnoughResourcesTexts = new List<GameObject>();
+    private List<GameObject> realBuildingsTexts = new List<GameObject>();
+    private List<GameObject> secondBoostersShopTextsList = new List<GameObject>();
+}
+
+public class Vars
+{
+    public enum fishAnimationType
+    {
+        Swim = 0,
+        Bite = 1,
+        Death = 2
+    }
 }
