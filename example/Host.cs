@@ -125,9 +125,11 @@ public class Host
 		}
 	}
 
+	/// <summary>Runs frames until that much game time has passed.</summary>
 	public void Wait(float seconds)
 	{
-		Frames(Math.Max(1, (int)Math.Round(seconds / Time.deltaTime)));
+		for (float passed = 0f; passed < seconds - 0.001f; passed += Time.deltaTime)
+			Frames(1);
 	}
 
 	/// <summary>A touch in pixels (origin bottom-left), also seen as the mouse, as on a phone.</summary>

@@ -56,7 +56,6 @@ public partial class GameLogicStart : MonoBehaviour
 		analTime = 60f;
 		analTimer = analTime;
 		currentDBTimer = jellyFishY;
-		chestHeartsMode = true;
 		chestShowIsAnimating = true;
 		chestLText = "Open!";
 		saleTimerIsUp = true;
@@ -69,6 +68,8 @@ public partial class GameLogicStart : MonoBehaviour
 		EncryptedPlayerPrefs.keys[3] = "KEY_PLACEHOLDER_3";
 		EncryptedPlayerPrefs.keys[4] = "KEY_PLACEHOLDER_4";
 		isFCutScene = PlayerPrefs.GetInt("SFCutSceneZYC", 1) == 1;
+		// The chest label belongs to the screen after the intro; the intro tears the labels down.
+		chestHeartsMode = !isFCutScene;
 		playerID = PlayerPrefs.GetInt("PlayerIDZZC", -1);
 		pIDChanges = PlayerPrefs.GetInt("PIDChangesZYC", 0);
 		levelsId = PlayerPrefs.GetInt("LevelsIdZZC", 0);
@@ -2310,7 +2311,7 @@ public partial class GameLogicStart : MonoBehaviour
 				{
 					if (helpCrab.position.x <= helpCrabPosX)
 					{
-						if (-(helpCrab.position.x - helpCrabPosX) <= -100f)
+						if (helpCrab.position.x - helpCrabPosX <= -100f)
 						{
 							helpCrabCurrentSpeed = 900f;
 						}

@@ -113,3 +113,204 @@ public class StartScreenTests
 		Assert.Equal(2, MyNDK.calls.Count(c => c == "CancelAllNotifications()"));
 	}
 }
+
+public class StartScreenWindowTests
+{
+	static bool Shows(string frame)
+	{
+		return Engine.objects.Any(o => o.GetComponent<OTSprite>() != null && o.GetComponent<OTSprite>().frameName == frame && o.GetComponent<Renderer>().enabled && o.GetComponent<OTSprite>().position.x > -9000f);
+	}
+
+	static void TapAt(Host host, float x, float y)
+	{
+		Vector2 p = host.ToPixel(new Vector2(x, y));
+		host.Tap(p.x, p.y);
+	}
+
+	[Fact]
+	public void RubiesShopSellsPacksOnlineAndClosesBothWays()
+	{
+		Host host = Fresh.Host(1136, 640);
+		StartScreen.Open(host, "RubiesSZZC cj");
+		StartScreen.Tap(host, "rubiesMenu");
+		host.Wait(1.5f);
+		Assert.Contains("$0.99", StartScreen.Texts());
+		Assert.Equal(4, Engine.objects.Count(o => o.GetComponent<OTSprite>()?.frameName == "shopButtonGreen"));
+		OTSprite[] buttons = Engine.objects.Select(o => o.GetComponent<OTSprite>()).Where(s => s?.frameName == "shopButtonGreen").ToArray();
+		foreach (OTSprite b in buttons) TapAt(host, b.position.x, b.position.y);
+		Assert.Equal(new[] { ".rubies1", ".rubies2", ".rubies3", ".rubies6" }, MyNDK.calls.Where(c => c.StartsWith("BuyItem")).Select(c => c.Substring(c.LastIndexOf('.'), c.Length - c.LastIndexOf('.') - 1)).ToArray());
+		Assert.Contains("30", StartScreen.Texts());
+		StartScreen.Tap(host, "shopButtonClose");
+		host.Wait(1f);
+		Assert.False(Shows("shopLabelBack"));
+		StartScreen.Tap(host, "rubiesMenu");
+		host.Wait(1.5f);
+		host.Tap(5, 5);
+		host.Wait(1f);
+		Assert.False(Shows("shopLabelBack"));
+	}
+
+	[Fact]
+	public void RubiesShopOfflineSaysSo()
+	{
+		Host host = Fresh.Host(1136, 640);
+		StartScreen.Open(host);
+		host.Run("online off");
+		StartScreen.Tap(host, "rubiesMenu");
+		host.Wait(1.5f);
+		Assert.Contains("No connection\nto the internet!", StartScreen.Texts());
+		Assert.DoesNotContain("$0.99", StartScreen.Texts());
+	}
+
+	[Fact]
+	public void SuperShopAppearsClosesAndLeadsToRubies()
+	{
+		Host host = Fresh.Host(1136, 640);
+		StartScreen.Open(host, "SuperShopStartTimerZYC 1.5");
+		Assert.False(Shows("startShopLabelEng"));
+		host.Wait(2f);
+		Assert.True(Shows("startShopLabelEng"));
+		StartScreen.Tap(host, "startShopLabelEng");
+		host.Wait(1.5f);
+		Assert.False(Shows("startShopLabelEng"));
+		Assert.True(Shows("shopLabelBack"));
+
+		host = Fresh.Host(1136, 640);
+		StartScreen.Open(host, "SuperShopStartTimerZYC 0.5");
+		host.Wait(1f);
+		OTSprite close = Engine.objects.Select(o => o.GetComponent<OTSprite>()).Last(s => s?.frameName == "shopButtonClose");
+		TapAt(host, close.position.x, close.position.y);
+		host.Wait(1f);
+		Assert.False(Shows("startShopLabelEng"));
+		Assert.False(Shows("shopLabelBack"));
+	}
+
+	[Fact]
+	public void VipOpensSaleWhichIsGrantedThenExpires()
+	{
+		Host host = Fresh.Host(1136, 640);
+		GameLogicStart g = StartScreen.Open(host);
+		StartScreen.Tap(host, "vipLabel");
+		host.Wait(1.5f);
+		Assert.True(Shows("superSaleLabel"));
+		StartScreen.Tap(host, "superSaleButtonEng");
+		Assert.EndsWith(".sale)", MyNDK.calls.Last());
+		Assert.Equal("e", (string)Fresh.Get(g, "lives"));
+		StartScreen.Tap(host, "shopButtonClose");
+		host.Wait(1.5f);
+		Assert.False(Shows("superSaleLabel"));
+		Assert.True((float)Fresh.Get(g, "saleTimer") > 86000f);
+		Assert.Contains(StartScreen.Texts(), t => t.StartsWith("59:"));
+		Fresh.Set(g, "saleTimer", 0.5f);
+		host.Wait(1f);
+		Assert.False(Shows("vipLabel"));
+	}
+
+	[Fact]
+	public void HelpPopupsOpenAndCloseByButtonOrOutside()
+	{
+		Host host = Fresh.Host(1136, 640);
+		StartScreen.Open(host, "OpenedLevelZYC 3");
+		StartScreen.Tap(host, "farmButton");
+		host.Wait(1.5f);
+		Assert.Contains(StartScreen.Texts(), t => t.StartsWith("Complete level 6"));
+		Assert.Equal("GameScenePh5", Engine.sceneName);
+		StartScreen.Tap(host, "shopButtonGreen");
+		host.Wait(1f);
+		Assert.DoesNotContain(StartScreen.Texts(), t => t.StartsWith("Complete level 6"));
+
+		host = Fresh.Host(1136, 640);
+		StartScreen.Open(host, "OpenedLevelZYC 12", "SunsSZZC e");
+		Assert.Contains("5/15", StartScreen.Texts());
+		StartScreen.Tap(host, "sunsLabel");
+		host.Wait(1.5f);
+		Assert.Contains(StartScreen.Texts(), t => t.StartsWith("You have to collect 15 suns"));
+		host.Tap(5, 5);
+		host.Wait(1f);
+		Assert.DoesNotContain(StartScreen.Texts(), t => t.StartsWith("You have to collect 15 suns"));
+	}
+
+	[Theory]
+	[InlineData("farmButton", "FarmScene", "OpenedLevelZYC 6")]
+	[InlineData("nextMenuBubble", "MapScenePh4s", "OpenedLevelZYC 6")]
+	[InlineData("sunsLabel", "MapScenePh4s", "OpenedLevelZYC 12")]
+	[InlineData("chestLabel", "ChestScene", "OpenedLevelZYC 6")]
+	public void TapFadesOutSavesAndLoads(string frame, string scene, string level)
+	{
+		Host host = Fresh.Host(1136, 640);
+		StartScreen.Open(host, level, "SunsSZZC ae", "LivesSZZC c");
+		StartScreen.Tap(host, frame);
+		host.Wait(3f);
+		Assert.Equal(scene, Engine.sceneName);
+		Assert.Equal("c", PlayerPrefs.GetString("LivesSZZC"));
+		Assert.Equal(frame == "sunsLabel" ? 1 : 0, EncryptedPlayerPrefs.GetInt("StartRouletteZYC", 0));
+		Assert.Equal(frame == "chestLabel" ? 7 : 0, PlayerPrefs.GetInt("ChestHomeLevelZYC", 0));
+	}
+
+	[Fact]
+	public void ChestCountsDownThenSlidesInAndWobbles()
+	{
+		Host host = Fresh.Host(1136, 640);
+		StartScreen.Open(host, "ChTimerZYC 65");
+		Assert.Contains("1:05", StartScreen.Texts());
+		OTSprite chest = Engine.objects.Select(o => o.GetComponent<OTSprite>()).First(s => s?.frameName == "chestLabel");
+		float hidden = chest.position.x;
+		GameLogicStart g = Fresh.Script<GameLogicStart>();
+		Fresh.Set(g, "chTimer", 0f);
+		host.Wait(1.5f);
+		Assert.Contains("Open!", StartScreen.Texts());
+		Assert.True(chest.position.x > hidden);
+		float rest = -1136f / 2f + 10f + chest.size.x / 2f;
+		float[] xs = Enumerable.Range(0, 60).Select(i => { host.Frames(1); return chest.position.x; }).ToArray();
+		Assert.True(xs.Max() > rest + 10f && xs.Min() < rest + 1f);
+	}
+
+	[Fact]
+	public void IntroPlaysOnceThenGoesToTheMap()
+	{
+		Host host = Fresh.Host(1136, 640);
+		host.Run("send Preloader CallUnityFromCurrentDevice iPhone5,2");
+		host.Wait(7f);
+		Assert.Contains("Rescue us,\nplease!", StartScreen.Texts());
+		Assert.Contains("Nobody will\nhelp you!\nHa-ha-ha!", StartScreen.Texts());
+		GameLogicStart g = Fresh.Script<GameLogicStart>();
+		Engine.Send(g, "AnimateCrabReverse");
+		float fastest = 0f;
+		for (int i = 0; i < 90; i++) { host.Frames(1); fastest = Math.Max(fastest, (float)Fresh.Get(g, "helpCrabCurrentSpeed")); }
+		Assert.Equal(900f, fastest);
+		host.Wait(6f);
+		Assert.Equal("MapScenePh4s", Engine.sceneName);
+		Assert.Equal(0, PlayerPrefs.GetInt("SFCutSceneZYC", 1));
+		host.Run("send Preloader CallUnityFromCurrentDevice iPhone5,2");
+		Engine.LoadScene("GameScenePh5");
+		host.Wait(1f);
+		Assert.Contains("Play", StartScreen.Texts());
+	}
+
+	[Fact]
+	public void BubbleTapPulsesAndFishTapSpeedsUp()
+	{
+		Host host = Fresh.Host(1136, 640);
+		GameLogicStart g = StartScreen.Open(host);
+		OTSprite[] bubbles = (OTSprite[])Fresh.Get(g, "bubbles");
+		OTSprite[] fishes = (OTSprite[])Fresh.Get(g, "fishes");
+		TapAt(host, bubbles[0].position.x, bubbles[0].position.y);
+		Assert.True(((bool[])Fresh.Get(g, "bubblesSuperAnimation"))[0]);
+		host.Frames(6);
+		Assert.True(bubbles[0].size.x > bubbles[0].realSizeX * 1.1f);
+		int fish = Enumerable.Range(0, 5).First(i => Math.Abs(fishes[i].position.x) < 500f && Math.Abs(fishes[i].position.y) < 300f);
+		TapAt(host, fishes[fish].position.x, fishes[fish].position.y);
+		Assert.True(((float[])Fresh.Get(g, "fishesAccelerationTimer"))[fish] > 1.9f);
+	}
+
+	[Fact]
+	public void AnalyticsWriteEveryMinute()
+	{
+		Host host = Fresh.Host(1136, 640);
+		StartScreen.Open(host, "PlayerIDZZC 42");
+		host.Wait(59f);
+		Assert.DoesNotContain(MyNDK.calls, c => c.StartsWith("WriteToDatabase"));
+		host.Wait(2f);
+		Assert.Contains("WriteToDatabase(42, 1, 0, 0)", MyNDK.calls);
+	}
+}
