@@ -46,6 +46,11 @@ public class Host
 			Spawn(typeof(SManager), new Dictionary<string, object>());
 			Spawn(typeof(GameLogicStart), SceneValues());
 		}
+		if (scene == "FarmScene")
+		{
+			Spawn(typeof(SManager), new Dictionary<string, object>());
+			Spawn(typeof(FarmScene), SceneValues());
+		}
 	}
 
 	/// <summary>The inspector values a screen's script gets: the geometry, the text prefab, the sound manager.</summary>

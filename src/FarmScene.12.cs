@@ -1,5 +1,6 @@
 using UnityEngine;
 using zUnity;
+using static GameLogicStart;
 
 public partial class FarmScene : MonoBehaviour
 {
@@ -351,11 +352,11 @@ public partial class FarmScene : MonoBehaviour
             {
                 firstEncryption = false;
                 EncryptedPlayerPrefs.keys = new string[5];
-                EncryptedPlayerPrefs.keys[0] = "KEY_PLACEHOLDER_1";
-                EncryptedPlayerPrefs.keys[1] = "KEY_PLACEHOLDER_2";
-                EncryptedPlayerPrefs.keys[2] = "KEY_PLACEHOLDER_3";
-                EncryptedPlayerPrefs.keys[3] = "KEY_PLACEHOLDER_4";
-                EncryptedPlayerPrefs.keys[4] = "KEY_PLACEHOLDER_5";
+                EncryptedPlayerPrefs.keys[0] = "KEY_PLACEHOLDER_0";
+                EncryptedPlayerPrefs.keys[1] = "KEY_PLACEHOLDER_1";
+                EncryptedPlayerPrefs.keys[2] = "KEY_PLACEHOLDER_2";
+                EncryptedPlayerPrefs.keys[3] = "KEY_PLACEHOLDER_3";
+                EncryptedPlayerPrefs.keys[4] = "KEY_PLACEHOLDER_4";
             }
 
             // notNewSession lets one resume go uncounted as a session; the flag is cleared on
@@ -505,6 +506,91 @@ public partial class FarmScene : MonoBehaviour
             EncryptedPlayerPrefs.SetFloat("InfiniteLivesTimerZYC", infiniteLivesTimer);
             EncryptedPlayerPrefs.SetFloat("LivesTimerZYC", livesTimer);
             EncryptedPlayerPrefs.SetFloat("GTTimerZYC", gtTimer);
+        }
+    }
+
+    /// <summary>
+    /// Saves what the next scene and the next run read back in Start: lives and their timers, gold,
+    /// the farm's resources and waiting fish (encoded), the help step, every building slot with its
+    /// timer, then the hour timers and stars.
+    /// </summary>
+    void PassVariables()
+    {
+        PlayerPrefs.SetString("LivesSZZC", lives);
+        PlayerPrefs.SetString("GoldSZZC", gold);
+        PlayerPrefs.SetString("EnergySZZC", energy);
+        PlayerPrefs.SetString("FoodSZZC", EncodeIntVariable(fFood));
+        PlayerPrefs.SetString("FreshSZZC", EncodeIntVariable(fFresh));
+        PlayerPrefs.SetString("UnusedFishesSZZC", unusedFishes);
+        PlayerPrefs.SetInt("HelpStateZYC", helpState);
+        PlayerPrefs.SetInt("GameSessionsZYC", gameSessions);
+        PlayerPrefs.SetFloat("SaleTimerZYC", saleTimer);
+        PlayerPrefs.SetFloat("FarmTimerZYC", farmTimer);
+        EncryptedPlayerPrefs.SetFloat("InfiniteLivesTimerZYC", infiniteLivesTimer);
+        EncryptedPlayerPrefs.SetFloat("LivesTimerZYC", livesTimer);
+        EncryptedPlayerPrefs.SetFloat("GTTimerZYC", gtTimer);
+        // The same keys CreateBuildings reads back: the slot's type, housed fish and level, and
+        // its timer among the 39 state timers.
+        for (int i = 0; i < maximumRealBuildings; i++)
+        {
+            PlayerPrefs.SetInt("BTypesZYC" + i, buildingTypes[i]);
+            PlayerPrefs.SetInt("BCurrentFishesZYC" + i, buildingCurrentFishes[i]);
+            PlayerPrefs.SetInt("BLevelsZYC" + i, buildingLevels[i]);
+            bStateTimers[i] = buildingTimersList[i];
+        }
+        for (int i = 0; i < 39; i++)
+        {
+            PlayerPrefs.SetFloat("BStateTimersZYC" + i, bStateTimers[i]);
+        }
+        SaveAllTimers();
+        SaveAllStars();
+        PlayerPrefs.Save();
+    }
+
+    /// <summary>
+    /// Starts the closing animation; the close action for this type runs once it ends.
+    /// </summary>
+    void StartPinkDisappearing(int type)
+    {
+        pinkAnimationDisappearType = type;
+        pinkIsAnimating = true;
+        pinkIsAppearing = false;
+    }
+
+    float TouchToWidth(float x)
+    {
+        // Converts a touch x in pixels to world units measured from the screen centre.
+        return (x - Screen.width / 2f) * ConvertVisibleScreenWidth() / (Screen.width * padTouchKoeff);
+    }
+
+    float TouchToHeight(float y)
+    {
+        return (y - Screen.height / 2f) * screenHeight / (Screen.height * padTouchKoeff);
+    }
+
+    float WidthToScreen(float x)
+    {
+        // The inverse of TouchToWidth as a GUIText viewport position, where 0.5 is the centre.
+        return 0.5f + x * padTouchKoeff / ConvertVisibleScreenWidth();
+    }
+
+    float HeightToScreen(float y)
+    {
+        return 0.5f + y * padTouchKoeff / screenHeight;
+    }
+
+    /// <summary>
+    /// The result is never below screenWidth: a narrower visible width is inverted around it.
+    /// </summary>
+    private float ConvertVisibleScreenWidth()
+    {
+        if (visibleScreenWidth >= screenWidth)
+        {
+            return visibleScreenWidth;
+        }
+        else
+        {
+            return screenWidth * screenWidth / visibleScreenWidth;
         }
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using static GameLogicStart;
 
 
 public partial class FarmScene : MonoBehaviour 

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using static GameLogicStart;
 
 public partial class FarmScene : MonoBehaviour
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static GameLogicStart;
 
 public partial class FarmScene : MonoBehaviour {
 	/// <summary>

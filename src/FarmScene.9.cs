@@ -2,6 +2,7 @@ using System.Timers;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using static GameLogicStart;
 
 public partial class FarmScene : MonoBehaviour
 {

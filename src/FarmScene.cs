@@ -3,12 +3,199 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.SocialPlatforms;
+using static GameLogicStart;
 #if UNITY_IOS
 using UnityEngine.SocialPlatforms.GameCenter;
 #endif
 
 public partial class FarmScene : MonoBehaviour
 {
+    /// <summary>
+    /// Sets the farm going: clears the menu indexes, reads back what PassVariables and the other
+    /// scenes saved, sets the values the screen reads before anything assigns them, then builds the
+    /// buildings row (with the saved buildings put back), the top bar, the warnings, the waiting
+    /// fish and the bubbles, and the welcome panel on a first visit or the tutorial after it.
+    /// </summary>
+    private void Start()
+    {
+        // -1 marks "none" for each of these; 0 is a real index or id.
+        currentBuilding = -1;
+        currentBuildingMenu = -1;
+        confirmationMenuIndex = -1;
+        newSpaceMenuIndex = -1;
+        selectedFish = -1;
+        selectedUnusedFish = -1;
+        superFreeFishIndex = -1;
+        errorID = -1;
+        helpID = -1;
+        curTime = DateTime.Now;
+        Application.targetFrameRate = 60;
+        isEditor = false;
+        isEnglish = true;
+        isOnline = Application.internetReachability != NetworkReachability.NotReachable;
+        firstEncryption = true;
+        if (sM == null)
+        {
+            sM = SManager.Instance;
+        }
+
+        // Sizes and tuning values of the scene.
+        maximumRealBuildings = 12;
+        realBuildingSizeX = 199.0f;
+        buildingGatesType = 999;
+        turtleMaxKeyFrames = 3;
+        fontSizeMultiplier = 1.0f;
+        realBuildingPositionY = -200.0f;
+        realBuildingTextDY = -90.0f;
+        buildingGreenLightAlpha = 1.0f;
+        resourceLabelSizeX = 170.0f;
+        redResourcesAlpha = 1.0f;
+        notEnoughX = -225.0f;
+        tempFishSizeX = 100.0f;
+        freeFishStateDX = 30.0f;
+        freeFishesLeftBorder = -visibleScreenWidth / (2.0f * padTouchKoeff);
+        freeFishesRightBorder = visibleScreenWidth / (2.0f * padTouchKoeff);
+        bubbleDestroyLine = cameraHeight / 2.0f + 100.0f;
+        bubblesSuperAnimationSpeed = 1.4f;
+        livesTime = 1800.0f;
+        helpTime = 3.0f;
+
+        // Saved values. A first visit starts with some energy, food and fresh, and three fish
+        // waiting to be adopted.
+        EncryptedPlayerPrefs.keys = new string[5];
+        EncryptedPlayerPrefs.keys[0] = "KEY_PLACEHOLDER_0";
+        EncryptedPlayerPrefs.keys[1] = "KEY_PLACEHOLDER_1";
+        EncryptedPlayerPrefs.keys[2] = "KEY_PLACEHOLDER_2";
+        EncryptedPlayerPrefs.keys[3] = "KEY_PLACEHOLDER_3";
+        EncryptedPlayerPrefs.keys[4] = "KEY_PLACEHOLDER_4";
+        helpState = PlayerPrefs.GetInt("HelpStateZYC", -1);
+        playerID = PlayerPrefs.GetInt("PlayerIDZZC", -1);
+        pIDChanges = PlayerPrefs.GetInt("PIDChangesZYC", 0);
+        levelsId = PlayerPrefs.GetInt("LevelsIdZZC", 0);
+        ggID = PlayerPrefs.GetInt("GGIDZZC", 0);
+        firstDate = PlayerPrefs.GetString("FirstDateZYC", string.Empty);
+        retention = PlayerPrefs.GetString("RetentionZYC", string.Empty);
+        openedLevel = PlayerPrefs.GetInt("OpenedLevelZYC", 1);
+        gameSessions = PlayerPrefs.GetInt("GameSessionsZYC", 0);
+        lives = PlayerPrefs.GetString("LivesSZZC", EncodeIntVariable(5));
+        fLives = DecodeIntVariable(lives);
+        gold = PlayerPrefs.GetString("GoldSZZC", EncodeIntVariable(0));
+        energy = PlayerPrefs.GetString("EnergySZZC", EncodeIntVariable(100));
+        fEnergy = DecodeIntVariable(energy);
+        fFood = DecodeIntVariable(PlayerPrefs.GetString("FoodSZZC", EncodeIntVariable(100)));
+        fFresh = DecodeIntVariable(PlayerPrefs.GetString("FreshSZZC", EncodeIntVariable(100)));
+        unusedFishes = PlayerPrefs.GetString("UnusedFishesSZZC", EncodeIntVariable(3));
+        saleTimer = PlayerPrefs.GetFloat("SaleTimerZYC", 0.0f);
+        farmTimer = PlayerPrefs.GetFloat("FarmTimerZYC", 0.0f);
+        infiniteLivesTimer = EncryptedPlayerPrefs.GetFloat("InfiniteLivesTimerZYC", 0.0f);
+        livesTimer = EncryptedPlayerPrefs.GetFloat("LivesTimerZYC", 0.0f);
+        gtTimer = EncryptedPlayerPrefs.GetFloat("GTTimerZYC", 0.0f);
+        hoursTimers = new float[24];
+        for (int i = 0; i < 24; i++)
+        {
+            hoursTimers[i] = PlayerPrefs.GetFloat("HoursTimers" + i + "ZYC", 0.0f);
+        }
+        starsOnLevel = new int[200];
+        for (int i = 0; i < 200; i++)
+        {
+            starsOnLevel[i] = PlayerPrefs.GetInt("StarsOnLevelZYC" + i, 0);
+        }
+
+        // Per-slot arrays, five bubbles, the five warning rows. An empty slot's timer is 99999,
+        // as RemoveFakeBuilding leaves it.
+        bTypes = new int[maximumRealBuildings];
+        bCurrentFishes = new int[maximumRealBuildings];
+        bLevels = new int[maximumRealBuildings];
+        bStateTimers = new float[39];
+        for (int i = 0; i < maximumRealBuildings; i++)
+        {
+            buildingTimersList.Add(99999.0f);
+        }
+        bubbles = new OTSprite[5];
+        bubblesPositions = new Vector2[5];
+        bubblesSizes = new Vector2[5];
+        bubbleScale = new float[5];
+        bubbleScaleUp = new bool[5];
+        bubbleSpeed = new float[5];
+        bubblesSuperAnimation = new bool[5];
+        bubblesSuperAnimationIn = new int[5];
+        notEnoughPositions = new int[5];
+        prevQuaters = new int[4];
+
+        // The black overlay the menus fade in, hidden until then.
+        blackFade = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+        blackFade._spriteContainer = SharkTextures;
+        blackFade.frameName = "blackFade";
+        blackFade.alpha = 0.0f;
+        blackFade.depth = -900;
+        blackFade.position = new Vector2(0.0f, 0.0f);
+        blackFade.size = new Vector2(ConvertVisibleScreenWidth() * bubblesSuperAnimationSpeed / padTouchKoeff, cameraHeight * bubblesSuperAnimationSpeed);
+        blackFade.gameObject.layer = 8;
+        blackFade.gameObject.GetComponent<Renderer>().enabled = false;
+
+        // The rubies counter in the top right corner, as on the start screen.
+        rubiesSprite = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+        rubiesSprite._spriteContainer = SharkTextures;
+        rubiesSprite.frameName = "rubiesMenu";
+        rubiesSprite.depth = -940;
+        rubiesSprite.position = new Vector2(visibleScreenWidth / (2.0f * padTouchKoeff) - 20.0f - rubiesSprite.size.x / 2.0f, cameraHeight / 2.0f - 16.0f - rubiesSprite.size.y / 2.0f);
+        rubiesSprite.gameObject.layer = 8;
+        rubiesText = (GameObject)Instantiate(textPrefab, new Vector3(-999.0f, 0.0f, -200.0f), Quaternion.identity);
+        rubiesText.GetComponent<GUIText>().fontSize = (int)(32.0f * padTouchKoeff * fontSizeMultiplier);
+        rubiesText.GetComponent<GUIText>().transform.position = new Vector3(WidthToScreen(rubiesSprite.position.x + 11.0f), HeightToScreen(rubiesSprite.position.y - 4.0f), -200.0f);
+        rubiesText.GetComponent<GUIText>().text = string.Empty + DecodeIntVariable(PlayerPrefs.GetString("RubiesSZZC", EncodeIntVariable(0)));
+        rubiesText.layer = 8;
+
+        // One light per slot of the row; RedrawBuildings places and shows them.
+        for (int i = 0; i < 8; i++)
+        {
+            OTSprite greenLight = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
+            greenLight._spriteContainer = SharkTextures;
+            greenLight.frameName = "buildingGreenLight";
+            greenLight.depth = -450;
+            greenLight.position = new Vector2(-9999.0f, 0.0f);
+            greenLight.gameObject.GetComponent<Renderer>().enabled = false;
+            buildingGreenLightsList.Add(greenLight);
+        }
+
+        CreateArrays();
+        CreateFreeArrays();
+        CreateBuildings();
+        // CreateBuildings keeps only empty and locked slots; the saved buildings are put back
+        // silently with their saved timers. A first visit opens the row with the gates in slot 0.
+        isStartFakeBuilding = true;
+        notFakeTimer = true;
+        if (bTypes[0] == -1)
+        {
+            CreateFakeBuilding(buildingGatesType, 0, 0, 1);
+        }
+        for (int i = 0; i < maximumRealBuildings; i++)
+        {
+            if (bTypes[i] > 0)
+            {
+                buildingTimersList[i] = bStateTimers[i];
+                CreateFakeBuilding(bTypes[i], i, bCurrentFishes[i], bLevels[i]);
+            }
+        }
+        isStartFakeBuilding = false;
+        notFakeTimer = false;
+        RedrawBuildings();
+        CreateResourcesLabels();
+        CreateBuildButton();
+        CreateNotEnoughElements();
+        RedrawNotEnoughElements();
+        CreateUnusedFishes();
+        CreateBubbles();
+        if (helpState == -1)
+        {
+            CreateStartLabel();
+        }
+        if (helpState >= 0 && helpState <= 7)
+        {
+            CreateTutorial();
+        }
+    }
+
     private void CreateBubbles()
     {
         currentBubble = 0;
@@ -686,6 +873,11 @@ public partial class FarmScene : MonoBehaviour
     public OTAnimation animation;
     public OTAnimation animation2;
     public SManager sM;
+    public float screenWidth;
+    public float visibleScreenWidth;
+    public float screenHeight;
+    public float cameraHeight;
+    public float padTouchKoeff;
 
     private bool chestHeartsMode;
     private bool createShopAtZero;
@@ -749,6 +941,7 @@ public partial class FarmScene : MonoBehaviour
     private int newSpacesBought;
     private int newUnusedFishes;
     private int openedLevel;
+    private int pinkAnimationDisappearType;
     private int pIDChanges;
     private int playerID;
     private int selectedFish;
@@ -783,7 +976,6 @@ public partial class FarmScene : MonoBehaviour
     private float buildMenuResoursesDY;
     private float buildMenuResoursesTextDX = -134.0f;
     private float buildMenuSmallDescriptionsDY;
-    private float cameraHeight;
     private float chTimer;
     private float cScrollingSpeed;
     private float currentGenerationTime;
@@ -819,7 +1011,6 @@ public partial class FarmScene : MonoBehaviour
     private float newWhaleSizeY;
     private float notEnoughX;
     private float notEnoughY;
-    private float padTouchKoeff;
     private float pinkAnimationBaseScale = 0.8f;
     private float pinkAnimationCurrentAlpha;
     private float pinkAnimationCurrentScale;
@@ -835,7 +1026,6 @@ public partial class FarmScene : MonoBehaviour
     private float resourceLabelSizeX;
     private float rockParllaxMultiplier = 0.9f;
     private float saleTimer;
-    private float screenHeight;
     private float sound22Timer;
     private float sound36Time;
     private float sound36Timer;
@@ -844,7 +1034,6 @@ public partial class FarmScene : MonoBehaviour
     private float tutorialFingerEndX;
     private float tutorialFingerEndY;
     private float tutorialFingerTimer;
-    private float visibleScreenWidth;
 
     private string chestLText;
     private string deviceModel;
