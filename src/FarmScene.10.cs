@@ -242,9 +242,14 @@ public partial class FarmScene : MonoBehaviour
 						}
 						else
 						{
-							// Rows 0 to 2 are all taken here, so row 3 is written without checking
-							// whether it is free.
-							notEnoughPositions[3] = 3;
+							if (notEnoughPositions[3] == -1)
+							{
+								notEnoughPositions[3] = 3;
+							}
+							else
+							{
+								notEnoughPositions[4] = 3;
+							}
 						}
 					}
 				}

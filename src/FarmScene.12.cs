@@ -511,8 +511,8 @@ public partial class FarmScene : MonoBehaviour
 
     /// <summary>
     /// Saves what the next scene and the next run read back in Start: lives and their timers, gold,
-    /// the farm's resources and waiting fish (encoded), the help step, every building slot with its
-    /// timer, then the hour timers and stars.
+    /// the farm's resources, waiting fish (encoded) and free fish, the help step, every building
+    /// slot with its timer, then the hour timers and stars.
     /// </summary>
     void PassVariables()
     {
@@ -522,6 +522,7 @@ public partial class FarmScene : MonoBehaviour
         PlayerPrefs.SetString("FoodSZZC", EncodeIntVariable(fFood));
         PlayerPrefs.SetString("FreshSZZC", EncodeIntVariable(fFresh));
         PlayerPrefs.SetString("UnusedFishesSZZC", unusedFishes);
+        PlayerPrefs.SetInt("FreeFishesZYC", freeFishesList.Count);
         PlayerPrefs.SetInt("HelpStateZYC", helpState);
         PlayerPrefs.SetInt("GameSessionsZYC", gameSessions);
         PlayerPrefs.SetFloat("SaleTimerZYC", saleTimer);

@@ -529,10 +529,10 @@ public partial class FarmScene : MonoBehaviour
 	/// <summary>
 	/// Every field is checked before it is destroyed, so this can run before or after
 	/// CreateResourcesLabels. goldText and fishesText are destroyed only along with their sprites.
-	/// resourcesSprite is not removed here.
 	/// </summary>
 	private void RemoveResourcesLabels()
 	{
+		if (resourcesSprite != null) Destroy (resourcesSprite.gameObject);
 		if (goldSprite != null)
 		{
 			Destroy (goldSprite.gameObject);

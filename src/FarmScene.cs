@@ -30,6 +30,7 @@ public partial class FarmScene : MonoBehaviour
         helpID = -1;
         curTime = DateTime.Now;
         Application.targetFrameRate = 60;
+        useMouse = false;
         isEditor = false;
         isEnglish = true;
         isOnline = Application.internetReachability != NetworkReachability.NotReachable;
@@ -59,6 +60,25 @@ public partial class FarmScene : MonoBehaviour
         bubblesSuperAnimationSpeed = 1.4f;
         livesTime = 1800.0f;
         helpTime = 3.0f;
+        // Layout of the shop cards and the building menu; the hearts' path (the second arc ends
+        // where the third begins, 130 and 210 to the side); the house and land prices.
+        aHBotDX = 210.0f;
+        aHLeftDX = 130.0f;
+        aHMiddleRadius = 70.0f;
+        buildingsShopButtonDY = -130.0f;
+        buildingsShopPriceDY = -130.0f;
+        buildingsShopNameDY = -40.0f;
+        buildMenuFishesBaseDX = -150.0f;
+        buildMenuFishesDX = 150.0f;
+        buildMenuFishesBaseDY = 100.0f;
+        buildMenuButtonsDX = 150.0f;
+        buildMenuButtonsDY = -140.0f;
+        buildMenuResoursesDX = -110.0f;
+        buildMenuResoursesDY = -72.0f;
+        buildMenuSmallDescriptionsDY = -72.0f;
+        jellyFishX = 52.0f;
+        buildingHousePriceLevel1 = 150;
+        newSpacePriceDelta = 50;
 
         // Saved values. A first visit starts with some energy, food and fresh, and three fish
         // waiting to be adopted.
@@ -179,6 +199,11 @@ public partial class FarmScene : MonoBehaviour
         }
         isStartFakeBuilding = false;
         notFakeTimer = false;
+        // The adopted fish that were still swimming free when the farm was left.
+        for (int i = 0; i < PlayerPrefs.GetInt("FreeFishesZYC", 0); i++)
+        {
+            CreateFreeFish(0, true, 0);
+        }
         RedrawBuildings();
         CreateResourcesLabels();
         CreateBuildButton();
@@ -194,6 +219,700 @@ public partial class FarmScene : MonoBehaviour
         {
             CreateTutorial();
         }
+    }
+
+    /// <summary>
+    /// One frame of the farm, in the start screen's way: the black fade, the booster window's
+    /// pop-in and close, bubbles, production timers, flying hearts, swimming fish, the warning and
+    /// help timers, the top bar and the tutorial finger; then the touches: a touch that begins is a
+    /// tap (Tap), a moved one scrolls the open shop or else the buildings row.
+    /// </summary>
+    private void Update()
+    {
+        // Animation time is a fixed step of 1/targetFrameRate, as on the start screen.
+        float frameTime = 1f / (float)Application.targetFrameRate;
+        // Black overlay fades at 5 per second, in up to pinkAnimationDisappearMinimumScale (a dim,
+        // not a black-out), out to hidden.
+        if (isBlackFading)
+        {
+            if (isBlackFadingIn)
+            {
+                blackFade.alpha += 5f * frameTime;
+                if (blackFade.alpha >= pinkAnimationDisappearMinimumScale)
+                {
+                    blackFade.alpha = pinkAnimationDisappearMinimumScale;
+                    isBlackFading = false;
+                }
+            }
+            else
+            {
+                blackFade.alpha -= 5f * frameTime;
+                if (blackFade.alpha <= 0f)
+                {
+                    blackFade.alpha = 0f;
+                    isBlackFading = false;
+                    blackFade.gameObject.GetComponent<Renderer>().enabled = false;
+                }
+            }
+        }
+        // Booster window, as the start screen's pink window: it grows at 1 per second to full size,
+        // its alpha rising over the last 0.2 above the base scale; closing shrinks it at 2 per
+        // second, its alpha falling over the last 0.3, and at the minimum it is removed (type 3,
+        // the farm's only close). Its pieces follow the scale from their places: close button, buy
+        // button, icon, back, then the four texts.
+        if (pinkIsAnimating)
+        {
+            if (pinkIsAppearing)
+            {
+                pinkAnimationCurrentScale += frameTime;
+                pinkAnimationCurrentAlpha = (pinkAnimationCurrentScale - pinkAnimationBaseScale) / 0.2f;
+                if (pinkAnimationCurrentScale >= 1f)
+                {
+                    pinkAnimationCurrentScale = 1f;
+                    pinkAnimationCurrentAlpha = 1f;
+                    pinkIsAnimating = false;
+                }
+            }
+            else
+            {
+                pinkAnimationCurrentScale -= frameTime * 2f;
+                pinkAnimationCurrentAlpha = (pinkAnimationCurrentScale - pinkAnimationDisappearMinimumScale) / 0.3f;
+                if (pinkAnimationCurrentScale <= pinkAnimationDisappearMinimumScale)
+                {
+                    pinkAnimationCurrentAlpha = 0f;
+                    pinkIsAnimating = false;
+                    RemoveBoostersShopLabel(1);
+                }
+            }
+        }
+        float[] placeX = { 290f, 0f, 0f, 0f, 0f, 82f, 0f, 0f };
+        float[] placeY = { 190f, -130f, 62f, 0f, 160f, 30f, -134f, -38f };
+        for (int i = 0; i < secondBoostersShopSpritesList.Count; i++)
+        {
+            OTSprite piece = secondBoostersShopSpritesList[i];
+            piece.alpha = pinkAnimationCurrentAlpha;
+            piece.size = new Vector2(piece.realSizeX * pinkAnimationCurrentScale, piece.realSizeY * pinkAnimationCurrentScale);
+            piece.position = new Vector2(placeX[i] * pinkAnimationCurrentScale, placeY[i] * pinkAnimationCurrentScale);
+        }
+        for (int i = 0; i < secondBoostersShopTextsList.Count; i++)
+        {
+            GUIText text = secondBoostersShopTextsList[i].GetComponent<GUIText>();
+            text.color = new Color(text.color.r, text.color.g, text.color.b, pinkAnimationCurrentAlpha);
+            text.fontSize = (int)(secondBoostersShopTextsSizesList[i] * pinkAnimationCurrentScale * padTouchKoeff * fontSizeMultiplier);
+            text.transform.position = new Vector3(WidthToScreen(placeX[4 + i] * pinkAnimationCurrentScale), HeightToScreen(placeY[4 + i] * pinkAnimationCurrentScale), -200f);
+        }
+        // Bubbles rise at their own speed at their real size, bubbleScale wide and 2 less it high;
+        // CreateBubble sends the first one past bubbleDestroyLine back to the bottom.
+        for (int i = 0; i < 5; i++)
+        {
+            bubblesSizes[i] = new Vector2(bubbles[i].realSizeX * bubbleScale[i], bubbles[i].realSizeY * (2f - bubbleScale[i]));
+            bubbles[i].size = bubblesSizes[i];
+            bubblesPositions[i] = new Vector2(bubblesPositions[i].x, bubblesPositions[i].y + bubbleSpeed[i] * frameTime);
+            bubbles[i].position = bubblesPositions[i];
+        }
+        CreateBubble();
+        // Production, as the menu's time left reads it: a building whose menu shows a timer counts
+        // it down by its fish count each second, at half speed without food and not at all
+        // without energy (but the energy station); it stops at 0, where RedrawBuildings shows
+        // the product.
+        for (int i = 0; i < maximumRealBuildings; i++)
+        {
+            if (buildingTypes[i] > 1 && (buildingTypes[i] < 5 || buildingTypes[i] == 11) && (buildingTypes[i] == 2 || fEnergy > 0) && buildingTimersList[i] > 0f)
+            {
+                buildingTimersList[i] = GetMaxValue(0f, buildingTimersList[i] - buildingCurrentFishes[i] * frameTime * (fFood <= 0 ? 0.5f : 1f));
+            }
+        }
+        // Hearts wait out their delay, then fly the path CreateAnimatedHeart set, faster and
+        // faster: up the first arc to its top, down the second to the left point and the third
+        // to the bottom point, then round the circle into their counter, which grows by the
+        // heart's number within its storage cap.
+        List<float>[] arcA = { aHParabolic1A, aHParabolic2A, aHParabolic3A };
+        List<float>[] arcB = { aHParabolic1B, aHParabolic2B, aHParabolic3B };
+        List<float>[] arcC = { aHParabolic1C, aHParabolic2C, aHParabolic3C };
+        List<Vector2>[] arcEnd = { aHTopsList, aHLeftsList, aHBotsList };
+        for (int i = 0; i < animatedHeartsList.Count; i++)
+        {
+            OTSprite heart = animatedHeartsList[i];
+            int state = aHCurrentState[i];
+            if (state > 3)
+            {
+                continue;
+            }
+            if (heart.dt > 0f)
+            {
+                heart.dt -= frameTime;
+                heart.gameObject.GetComponent<Renderer>().enabled = heart.dt <= 0f;
+                continue;
+            }
+            aHAccelerationsList[i] += 600f * frameTime;
+            float step = (300f + aHAccelerationsList[i]) * frameTime;
+            float side = Math.Sign(aHBotsList[i].x - aHTopsList[i].x);
+            Vector2 at = animatedHeartsPosition[i];
+            if (state < 3)
+            {
+                at.x += side * step;
+                at.y = arcA[state][i] * at.x * at.x + arcB[state][i] * at.x + arcC[state][i];
+                if ((at.x - arcEnd[state][i].x) * side >= 0f)
+                {
+                    at = arcEnd[state][i];
+                    aHCurrentState[i]++;
+                }
+            }
+            else
+            {
+                float angle = (float)Math.Atan2(at.y - aHCircle4B[i], at.x - aHCircle4A[i]);
+                angle += Math.Sign((aHBotsList[i].x - aHCircle4A[i]) * (aHMiddlesList[i].y - aHCircle4B[i]) - (aHBotsList[i].y - aHCircle4B[i]) * (aHMiddlesList[i].x - aHCircle4A[i])) * step / aHCircle4R[i];
+                at = new Vector2(aHCircle4A[i] + aHCircle4R[i] * Mathf.Cos(angle), aHCircle4B[i] + aHCircle4R[i] * Mathf.Sin(angle));
+                Vector2 counter = heart.maxDt == 2f ? foodSpritePosition : (heart.maxDt == 3f ? freshSpritePosition : energySpritePosition);
+                if (Mathf.Abs(at.x - counter.x) + Mathf.Abs(at.y - counter.y) <= 2f * step)
+                {
+                    if (heart.maxDt == 2f)
+                    {
+                        fFood = Math.Min(fFood + (int)heart.realZ, maximumFood);
+                    }
+                    else if (heart.maxDt == 3f)
+                    {
+                        fFresh = Math.Min(fFresh + (int)heart.realZ, maximumFresh);
+                    }
+                    else
+                    {
+                        fEnergy = Math.Min(fEnergy + (int)heart.realZ, maximumEnergy);
+                        energy = EncodeIntVariable(fEnergy);
+                    }
+                    Destroy(heart.gameObject);
+                    aHCurrentState[i] = 4;
+                }
+            }
+            animatedHeartsPosition[i] = at;
+            heart.position = at;
+        }
+        // Free fish: one sent to a building swims there at fishesDestinationsSpeed and moves in;
+        // the others swim at their speed between the left border (kept past the gates) and the
+        // right one, and between freeFishesBottomBorder and 200, turning at each (with a new speed
+        // at the sides). Each fish's state icon stays above it on the side it faces.
+        for (int i = freeFishesList.Count - 1; i >= 0; i--)
+        {
+            Vector2 at = freeFishesList[i].position;
+            int home = freeFishesFinalStates[i] - 1;
+            if (home >= 0)
+            {
+                Vector2 to = new Vector2(buildingPositionsX[home], realBuildingPositionY);
+                freeFishIsRight[i] = to.x > at.x;
+                at = Vector2.MoveTowards(at, to, fishesDestinationsSpeed * frameTime);
+                if (at.x == to.x && at.y == to.y)
+                {
+                    buildingCurrentFishes[home]++;
+                    RemoveFreeFish(i);
+                    continue;
+                }
+            }
+            else
+            {
+                at = new Vector2(at.x + (freeFishIsRight[i] ? 1f : -1f) * freeFishesSpeedX[i] * frameTime, at.y + (freeFishIsDown[i] ? -1f : 1f) * freeFishesSpeedY[i] * frameTime);
+                if ((at.x < GetMaxValue(freeFishesLeftBorder, buildingPositionsX[0] + 99.5f) && !freeFishIsRight[i]) || (at.x > freeFishesRightBorder && freeFishIsRight[i]))
+                {
+                    freeFishIsRight[i] = !freeFishIsRight[i];
+                    float[] speed = GetNewFreeFishSpeed();
+                    freeFishesSpeedX[i] = speed[0];
+                    freeFishesSpeedY[i] = speed[1];
+                }
+                if ((at.y < freeFishesBottomBorder && freeFishIsDown[i]) || (at.y > 200f && !freeFishIsDown[i]))
+                {
+                    freeFishIsDown[i] = !freeFishIsDown[i];
+                }
+            }
+            freeFishesList[i].flipHorizontal = !freeFishIsRight[i];
+            freeFishesList[i].position = at;
+            freeFishesSpritesList[i].position = new Vector2(at.x + (freeFishIsRight[i] ? freeFishStateDX : -freeFishStateDX), at.y + 30f);
+            freeAnimX[i] = at.x;
+            freeAnimY[i] = at.y;
+        }
+        // Waiting fish: a newcomer swims to its place in the row (scrolled with the row) at
+        // fishesDestinationsSpeed; the others drift round their place, at 30 a second, to a new
+        // point of GetNewUnusedDestination each time they reach one. RedrawBuildings places them.
+        for (int i = 0; i < unusedFishesList.Count; i++)
+        {
+            Vector2 to = new Vector2(unusedFishesDestinationsXList[i], unusedFishesDestinationsYList[i]);
+            if (!unusedFishesSuperSwimming[i])
+            {
+                to = new Vector2(to.x - visibleScreenWidth / (2.0f * padTouchKoeff) + 100.0f + (4.0f - unusedFishesList[i].realZ) * 100f + realBuildingsCurrentDX, to.y - cameraHeight / 2.0f + 100.0f);
+            }
+            Vector2 at = Vector2.MoveTowards(new Vector2(unusedFishesPositionsXList[i], unusedFishesPositionsYList[i]), to, (unusedFishesSuperSwimming[i] ? fishesDestinationsSpeed : 30f) * frameTime);
+            unusedFishesList[i].flipHorizontal = to.x < unusedFishesPositionsXList[i];
+            unusedFishesPositionsXList[i] = at.x;
+            unusedFishesPositionsYList[i] = at.y;
+            if (at.x == to.x && at.y == to.y)
+            {
+                unusedFishesSuperSwimming[i] = false;
+                float[] destination = GetNewUnusedDestination();
+                unusedFishesDestinationsXList[i] = destination[0];
+                unusedFishesDestinationsYList[i] = destination[1];
+            }
+        }
+        RedrawBuildings();
+        // The open building menu follows its timer and fish (CreateBuildingMenu's reuse).
+        if (currentBuildingMenu != -1)
+        {
+            CreateBuildingMenu(currentBuildingMenu);
+        }
+        // An error shows for errorTimer, a help for helpTimer; a CreateHLabel help comes up
+        // infoLabelTicks frames after it is asked for.
+        if (errorTimer > 0f)
+        {
+            errorTimer -= frameTime;
+            if (errorTimer <= 0f)
+            {
+                errorID = -1;
+            }
+        }
+        if (helpTimer > 0f)
+        {
+            helpTimer -= frameTime;
+            if (helpTimer <= 0f)
+            {
+                helpID = -1;
+            }
+        }
+        if (infoLabelIsDown && --infoLabelTicks <= 0)
+        {
+            infoLabelIsDown = false;
+            CreateRealHLabel(infoLabelNumber);
+        }
+        RedrawNotEnoughElements();
+        // The top bar is built again when a figure it shows has changed (not under the shop,
+        // which hides it).
+        if (bShopLabel.Count == 0 && (goldText.GetComponent<GUIText>().text != string.Empty + DecodeIntVariable(gold) || energyText.GetComponent<GUIText>().text != fEnergy + "/" + maximumEnergy || foodText.GetComponent<GUIText>().text != fFood + "/" + maximumFood || freshText.GetComponent<GUIText>().text != fFresh + "/" + maximumFresh || fishesText.GetComponent<GUIText>().text != fFishes + "/" + maximumFishes))
+        {
+            RemoveResourcesLabels();
+            CreateResourcesLabels();
+        }
+        // Tutorial, helpState 0 to 7: build a house (help 1: open the shop, pick the house, put
+        // it on plot 2, the one lit at step 2), adopt a fish (help 2), build an energy station
+        // (help 3, any lit plot), send it a worker (help 4: select a free fish, tap the station).
+        // The finger points at each step's target and walks on when the step is done; past 7 it
+        // goes. Its moves are the start screen's: fade out, move, fade in, then press in a loop.
+        if (tutorialFinger != null)
+        {
+            Vector2 target = buildButton.position;
+            int help = 0;
+            bool done = false;
+            switch (helpState)
+            {
+                case 0:
+                case 4:
+                    help = helpState == 0 ? 1 : 3;
+                    done = bShopLabel.Count > 0;
+                    break;
+                case 1:
+                case 5:
+                    // The house's card is the first of the shop, the energy station's the second.
+                    if (bShopBuyButtons.Count > 0)
+                    {
+                        target = bShopBuyButtons[helpState / 4].position;
+                    }
+                    done = currentBuilding == helpState / 4 + 1;
+                    break;
+                case 2:
+                case 6:
+                    target = new Vector2(buildingPositionsX[helpState == 2 ? 2 : Math.Max(0, buildingTypes.IndexOf(0))], realBuildingPositionY);
+                    done = buildingTypes.Contains(helpState / 4 + 1);
+                    break;
+                case 3:
+                    help = 2;
+                    if (unusedFishesList.Count > 0)
+                    {
+                        target = unusedFishesList[0].position;
+                    }
+                    done = fFishes > 0;
+                    break;
+                case 7:
+                    help = 4;
+                    target = new Vector2(buildingPositionsX[GetFirstEnergy()], realBuildingPositionY);
+                    done = buildingCurrentFishes[GetFirstEnergy()] > 0;
+                    break;
+            }
+            if (help > 0)
+            {
+                CreateHLabel(help);
+            }
+            if (done)
+            {
+                helpState++;
+            }
+            else if (Mathf.Abs(tutorialFingerEndX - 50f - target.x) + Mathf.Abs(tutorialFingerEndY - lvl5CutSceneDY - target.y) > 50f)
+            {
+                TutorialFingerMove(tutorialFinger.position.x, tutorialFinger.position.y, target.x, target.y, 0.5f);
+            }
+            if (helpState > 7)
+            {
+                Destroy(tutorialFinger.gameObject);
+                tutorialFinger = null;
+                tutorialFingerExist = false;
+            }
+            else
+            {
+                if (tutorialFingerTimer > 0f && tutorialFinger.dt <= 0f)
+                {
+                    tutorialFingerTimer -= frameTime;
+                    if (tutorialFingerTimer <= 0f)
+                    {
+                        tutorialFinger.gameObject.GetComponent<Renderer>().enabled = true;
+                    }
+                }
+                if (tutorialFinger.realZ == 1)
+                {
+                    if (tutorialFinger.dt > 0f)
+                    {
+                        tutorialFinger.dt -= frameTime;
+                    }
+                    else if (tutorialFinger.maxDt == 3f)
+                    {
+                        tutorialFinger.alpha -= 2f * frameTime;
+                        if (tutorialFinger.alpha <= 0f)
+                        {
+                            tutorialFinger.alpha = 0f;
+                            tutorialFinger.maxDt = 0f;
+                            tutorialFinger.position = new Vector2(tutorialFingerEndX - 30f, tutorialFingerEndY - 8f);
+                            tutorialFinger.size = new Vector2(tutorialFinger.realSizeX, tutorialFinger.realSizeY);
+                        }
+                    }
+                    else if (tutorialFingerTimer <= 0f)
+                    {
+                        tutorialFinger.alpha += 2f * frameTime;
+                        if (tutorialFinger.alpha >= 1f)
+                        {
+                            tutorialFinger.alpha = 1f;
+                            tutorialFinger.realZ = 2;
+                        }
+                    }
+                }
+                else if (tutorialFinger.realZ >= 2)
+                {
+                    // 2 shrinks the finger to 0.8 of its size, 3 grows it back: a press.
+                    float grow = (tutorialFinger.realZ == 2 ? -1f : 1f) * frameTime;
+                    tutorialFinger.size = new Vector2(tutorialFinger.size.x + grow * tutorialFinger.realSizeX, tutorialFinger.size.y + grow * tutorialFinger.realSizeY);
+                    if (tutorialFinger.size.x < 0.8f * tutorialFinger.realSizeX)
+                    {
+                        tutorialFinger.realZ = 3;
+                    }
+                    else if (tutorialFinger.size.x >= tutorialFinger.realSizeX)
+                    {
+                        tutorialFinger.size = new Vector2(tutorialFinger.realSizeX, tutorialFinger.realSizeY);
+                        tutorialFinger.realZ = 2;
+                    }
+                }
+            }
+        }
+        if (useMouse)
+        {
+            if (Input.GetMouseButtonDown(0))
+            {
+                Tap(TouchToWidth(Input.mousePosition.x), TouchToHeight(Input.mousePosition.y));
+            }
+        }
+        else
+        {
+            for (int i = 0; i < Input.touchCount; i++)
+            {
+                Touch touch = Input.GetTouch(i);
+                if (touch.phase == TouchPhase.Began)
+                {
+                    Tap(TouchToWidth(touch.position.x), TouchToHeight(touch.position.y));
+                }
+                else if (touch.phase == TouchPhase.Moved && infoSprites.Count + secondBoostersShopSpritesList.Count + confirmationMenuSprites.Count + newSpaceMenuSprites.Count + buildMenuLabelsList.Count == 0)
+                {
+                    // A drag moves the open shop's cards, or else the buildings row with its
+                    // waiting fish, within their scroll limits (from 0 to minus the maximum).
+                    float dx = TouchToWidth(touch.position.x) - TouchToWidth(touch.position.x - touch.deltaPosition.x);
+                    if (bShopLabel.Count > 0)
+                    {
+                        dx = GetMaxValue(-buildingsShopMaximumDX, GetMinValue(0f, buildingsShopCurrentDX + dx)) - buildingsShopCurrentDX;
+                        buildingsShopCurrentDX += dx;
+                        for (int k = 0; k < buildingsShopPositionsX.Count; k++)
+                        {
+                            buildingsShopPositionsX[k] += dx;
+                        }
+                        RedrawBuildingsShop();
+                    }
+                    else
+                    {
+                        dx = GetMaxValue(-realBuildingsMaximumDX, GetMinValue(0f, realBuildingsCurrentDX + dx)) - realBuildingsCurrentDX;
+                        realBuildingsCurrentDX += dx;
+                        for (int k = 0; k < buildingPositionsX.Count; k++)
+                        {
+                            buildingPositionsX[k] += dx;
+                        }
+                        for (int k = 0; k < unusedFishesPositionsXList.Count; k++)
+                        {
+                            unusedFishesPositionsXList[k] += dx;
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// A tap at (touchX, touchY) in world units. The open window takes it first, and every tap
+    /// while it is open; else the first thing it hits on the screen. Each return ends the tap.
+    /// </summary>
+    private void Tap(float touchX, float touchY)
+    {
+        // Welcome panel: its close and green buttons close it; the tutorial follows the first.
+        if (infoSprites.Count > 0)
+        {
+            if (Hit(infoSprites[1], touchX, touchY) || Hit(infoSprites[2], touchX, touchY))
+            {
+                RemoveInfoLabel();
+                if (helpState == 0 && tutorialFinger == null)
+                {
+                    CreateTutorial();
+                }
+            }
+            return;
+        }
+        // Booster window: its close button closes it with its animation; its button buys the sale.
+        if (secondBoostersShopSpritesList.Count > 0)
+        {
+            if (!pinkIsAnimating && Hit(secondBoostersShopSpritesList[0], touchX, touchY))
+            {
+                isBlackFading = true;
+                isBlackFadingIn = false;
+                StartPinkDisappearing(3);
+            }
+            else if (!pinkIsAnimating && Hit(secondBoostersShopSpritesList[1], touchX, touchY))
+            {
+                BuyProduct(10);
+            }
+            return;
+        }
+        // Confirmation: an upgrade (green button) is charged GetNextPrice and raises the level,
+        // keeping the timer; a sale (red) pays GetDestroyPrice back, frees the building's fish and
+        // empties the plot (not a house that would leave the city overpopulated).
+        if (confirmationMenuSprites.Count > 0)
+        {
+            int index = confirmationMenuIndex;
+            bool upgrade = confirmationMenuSprites[2].frameName == "confirmButtonGreen";
+            int price = upgrade ? GetNextPrice(buildingTypes[index], buildingLevels[index]) : -GetDestroyPrice(buildingTypes[index], buildingLevels[index]);
+            if (Hit(confirmationMenuSprites[1], touchX, touchY))
+            {
+                RemoveConfirmationMenu();
+            }
+            else if (Hit(confirmationMenuSprites[2], touchX, touchY))
+            {
+                if (price > DecodeIntVariable(gold))
+                {
+                    CreateInfoLabel(2);
+                }
+                else if (!upgrade && buildingTypes[index] == 1 && fFishes > maximumFishes - 5)
+                {
+                    CreateInfoLabel(1);
+                }
+                else
+                {
+                    gold = EncodeIntVariable(DecodeIntVariable(gold) - price);
+                    if (upgrade)
+                    {
+                        notFakeTimer = true;
+                        CreateFakeBuilding(buildingTypes[index], index, buildingCurrentFishes[index], buildingLevels[index] + 1);
+                        notFakeTimer = false;
+                    }
+                    else
+                    {
+                        for (int i = 0; i < buildingCurrentFishes[index]; i++)
+                        {
+                            CreateFreeFish(0, false, 0);
+                        }
+                        RemoveFakeBuilding(index);
+                    }
+                    RemoveConfirmationMenu();
+                }
+            }
+            return;
+        }
+        // Land for sale: close, or buy the plot (it becomes an empty one).
+        if (newSpaceMenuSprites.Count > 0)
+        {
+            int cost = 100 + newSpacePriceDelta * newSpacesBought;
+            if (Hit(newSpaceMenuSprites[1], touchX, touchY))
+            {
+                RemoveNewSpaceMenu();
+            }
+            else if (Hit(newSpaceMenuSprites[2], touchX, touchY) && cost > DecodeIntVariable(gold))
+            {
+                CreateInfoLabel(2);
+            }
+            else if (Hit(newSpaceMenuSprites[2], touchX, touchY))
+            {
+                gold = EncodeIntVariable(DecodeIntVariable(gold) - cost);
+                newSpacesBought++;
+                buildingTypes[newSpaceMenuIndex] = 0;
+                RemoveNewSpaceMenu();
+            }
+            return;
+        }
+        // Building menu: close; Upgrade or Sell (to their confirmation); a fish slot releases
+        // that fish, which swims off from the building.
+        if (buildMenuLabelsList.Count > 0)
+        {
+            int index = currentBuildingMenu;
+            if (Hit(buildMenuCloseButtonList[0], touchX, touchY))
+            {
+                RemoveBuildingMenu();
+                return;
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                if (buildMenuButtonsList[i].gameObject.GetComponent<Renderer>().enabled && Hit(buildMenuButtonsList[i], touchX, touchY))
+                {
+                    RemoveBuildingMenu();
+                    CreateConfirmationMenu(i + 1, index);
+                    return;
+                }
+            }
+            for (int i = 0; i < 3 && i < buildingCurrentFishes[index]; i++)
+            {
+                if (Hit(buildMenuFishesList[i], touchX, touchY))
+                {
+                    buildingCurrentFishes[index]--;
+                    CreateFreeFish(0, false, 0);
+                    CreateBuildingMenu(index);
+                    return;
+                }
+            }
+            return;
+        }
+        // Buildings shop: the build button closes it; a card's buy button (shown once unlocked)
+        // picks that type to place, at the card's price, while an empty plot is left.
+        if (bShopLabel.Count > 0)
+        {
+            if (Hit(buildButton, touchX, touchY))
+            {
+                RemoveBuildingsShop();
+                ShowAllLabels();
+                return;
+            }
+            for (int i = 0; i < bShopBuyButtons.Count; i++)
+            {
+                if (bShopBuyButtons[i].gameObject.GetComponent<Renderer>().enabled && Hit(bShopBuyButtons[i], touchX, touchY))
+                {
+                    if (!buildingTypes.Contains(0))
+                    {
+                        CreateInfoLabel(5);
+                        return;
+                    }
+                    int type = buildingsShopTypes[buildingsShopPositionsX.IndexOf(bShopBuildings[i].position.x)];
+                    currentBuildingPrice = int.Parse(bShopPrices[i].GetComponent<GUIText>().text);
+                    RemoveBuildingsShop();
+                    ShowAllLabels();
+                    currentBuilding = type;
+                    return;
+                }
+            }
+            return;
+        }
+        if (Hit(buildButton, touchX, touchY))
+        {
+            CreateBuildingsShop();
+            return;
+        }
+        if (Hit(mapButton, touchX, touchY))
+        {
+            PassVariables();
+            Application.LoadLevel("MapScenePh4s");
+            return;
+        }
+        // Fish swim in front of the buildings. A free fish is selected, to be sent to the next
+        // building tapped.
+        for (int i = 0; i < freeFishesList.Count; i++)
+        {
+            if (Hit(freeFishesList[i], touchX, touchY))
+            {
+                selectedFish = i;
+                return;
+            }
+        }
+        // A waiting fish is adopted (while the houses have room): it swims free from its place.
+        for (int i = 0; i < unusedFishesList.Count; i++)
+        {
+            if (Hit(unusedFishesList[i], touchX, touchY))
+            {
+                if (fFishes >= maximumFishes)
+                {
+                    CreateInfoLabel(7);
+                    return;
+                }
+                selectedUnusedFish = i;
+                fishRemnant = unusedFishesList[i];
+                CreateFreeFish(0, false, 0);
+                selectedUnusedFish = -1;
+                unusedFishes = EncodeIntVariable(DecodeIntVariable(unusedFishes) - 1);
+                RemoveUnusedFishes();
+                CreateUnusedFishes();
+                return;
+            }
+        }
+        // A product sends its heart to the counter and starts the building's timer again.
+        for (int i = 0; i < 8; i++)
+        {
+            if (realBuildingsResources[i].gameObject.GetComponent<Renderer>().enabled && Hit(realBuildingsResources[i], touchX, touchY))
+            {
+                int index = buildingPositionsX.IndexOf(realBuildings[i].position.x);
+                int type = buildingTypes[index];
+                CreateAnimatedHeart(realBuildingsResources[i].position.x, realBuildingsResources[i].position.y, 0f, 0, type == 3 ? 2 : (type == 4 ? 3 : 1), GetResourcesGeneration(type, buildingLevels[index]));
+                buildingTimersList[index] = GetBuildingTimer(type, buildingLevels[index]);
+                return;
+            }
+        }
+        // A plot: an empty one takes the picked building (charged then); the one for sale opens
+        // the land offer; a building takes the selected free fish (while it has room) or else
+        // opens its menu.
+        for (int i = 0; i < 8; i++)
+        {
+            if (Hit(realBuildings[i], touchX, touchY))
+            {
+                int index = realBuildings[i].frameName == "buildingLockedSale" ? buildingTypes.IndexOf(-1) : buildingPositionsX.IndexOf(realBuildings[i].position.x);
+                if (index < 0 || buildingTypes[index] == buildingGatesType)
+                {
+                }
+                else if (buildingTypes[index] == 0 && currentBuilding != -1 && currentBuildingPrice > DecodeIntVariable(gold))
+                {
+                    CreateInfoLabel(2);
+                }
+                else if (buildingTypes[index] == 0 && currentBuilding != -1)
+                {
+                    gold = EncodeIntVariable(DecodeIntVariable(gold) - currentBuildingPrice);
+                    CreateFakeBuilding(currentBuilding, index, 0, 1);
+                    currentBuilding = -1;
+                }
+                else if (buildingTypes[index] == -1)
+                {
+                    CreateNewSpaceMenu(index);
+                }
+                else if (buildingTypes[index] > 0 && selectedFish == -1)
+                {
+                    CreateBuildingMenu(index);
+                }
+                else if (buildingTypes[index] > 0 && buildingCurrentFishes[index] + freeFishesFinalStates.FindAll(s => s == index + 1).Count >= buildingMaximumFishes[index])
+                {
+                    CreateInfoLabel(6);
+                }
+                else if (buildingTypes[index] > 0)
+                {
+                    freeFishesFinalStates[selectedFish] = index + 1;
+                    selectedFish = -1;
+                }
+                return;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Whether (touchX, touchY) is inside the sprite's box (its position plus or minus half its size).
+    /// </summary>
+    private bool Hit(OTSprite sprite, float touchX, float touchY)
+    {
+        return touchX < sprite.position.x + sprite.size.x / 2f && touchX > sprite.position.x - sprite.size.x / 2f && touchY < sprite.position.y + sprite.size.y / 2f && touchY > sprite.position.y - sprite.size.y / 2f;
     }
 
     private void CreateBubbles()
@@ -896,6 +1615,7 @@ public partial class FarmScene : MonoBehaviour
     private bool pinkIsAnimatingUp;
     private bool pinkIsAppearing;
     private bool tutorialFingerExist;
+    private bool useMouse;
 
     private byte currentBoosterWindow;
 
@@ -910,6 +1630,7 @@ public partial class FarmScene : MonoBehaviour
     private int confirmationMenuIndex;
     private int currentBubble;
     private int currentBuilding;
+    private int currentBuildingPrice;
     private int currentBuildingMenu;
     private int currentShoppingBooster;
     private int energyConsumption;
