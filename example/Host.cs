@@ -208,7 +208,7 @@ public class Host
 				s.AppendLine(string.Format(CultureInfo.InvariantCulture, "sprite {0} at {1} size {2} alpha {3:0.##} depth {4} tap {5:0} {6:0}", sprite.frameName, sprite.position, sprite.size, sprite.alpha, sprite.depth, px.x, px.y));
 			}
 			GUIText text = go.GetComponent<GUIText>();
-			if (text != null && text.enabled && text.text != "")
+			if (text != null && text.enabled && text.text != "" && Math.Abs(text.transform.position.x - 0.5f) <= 0.5f && Math.Abs(text.transform.position.y - 0.5f) <= 0.5f)
 				s.AppendLine(string.Format(CultureInfo.InvariantCulture, "text \"{0}\" at {1} size {2}", text.text.Replace("\n", "\\n"), text.transform.position, text.fontSize));
 			foreach (AudioSource a in go.GetComponents<AudioSource>())
 				s.AppendLine(string.Format(CultureInfo.InvariantCulture, "sound source {0}: clip {1} volume {2:0.##} pitch {3:0.##} loop {4} playing {5}", go.name, a.clip == null ? "-" : a.clip.name, a.volume, a.pitch, a.loop, a.isPlaying));
