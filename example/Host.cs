@@ -27,7 +27,6 @@ public class Host
 	};
 
 	public Geometry geometry = new Geometry();
-	bool released;
 
 	public Host()
 	{
@@ -121,12 +120,10 @@ public class Host
 		{
 			if (Application.targetFrameRate > 0) Time.deltaTime = 1f / Application.targetFrameRate;
 			Engine.Frame();
-			if (released) { Input.touches.Clear(); Input.mouseUp = false; released = false; }
-			List<Touch> next = Input.touches.Select(t => { t.phase = TouchPhase.Ended; return t; }).ToList();
-			if (Input.mouseDown) { Input.mouseDown = false; Input.mouseHeld = false; Input.mouseUp = true; }
-			Input.touches.Clear();
-			Input.touches.AddRange(next);
-			released = next.Count > 0 || Input.mouseUp;
+			Input.mouseDown = false;
+			Input.touches.RemoveAll(t => t.phase == TouchPhase.Ended);
+			for (int t = 0; t < Input.touches.Count; t++)
+				Input.touches[t] = new Touch { position = Input.touches[t].position, phase = TouchPhase.Ended };
 		}
 	}
 
@@ -143,7 +140,6 @@ public class Host
 		Input.touches.Add(new Touch { position = new Vector2(x, y), phase = TouchPhase.Began });
 		Input.mousePosition = new Vector3(x, y, 0f);
 		Input.mouseDown = true;
-		Input.mouseHeld = true;
 		Frames(2);
 	}
 
@@ -154,7 +150,6 @@ public class Host
 		Input.touches.Add(new Touch { position = new Vector2(x1, y1), phase = TouchPhase.Began });
 		Input.mousePosition = new Vector3(x1, y1, 0f);
 		Input.mouseDown = true;
-		Input.mouseHeld = true;
 		Engine.Frame();
 		Input.mouseDown = false;
 		for (int i = 1; i <= steps; i++)
@@ -165,11 +160,8 @@ public class Host
 			Engine.Frame();
 		}
 		Input.touches[0] = new Touch { position = new Vector2(x2, y2), phase = TouchPhase.Ended };
-		Input.mouseHeld = false;
-		Input.mouseUp = true;
 		Engine.Frame();
 		Input.touches.Clear();
-		Input.mouseUp = false;
 	}
 
 	/// <summary>The pixel a world point shows at (the inverse of the scripts' TouchToWidth/TouchToHeight).</summary>
