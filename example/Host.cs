@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using zUnity;
 
@@ -195,10 +196,12 @@ public class Host
 			OTSprite sprite = go.GetComponent<OTSprite>();
 			Renderer r = go.GetComponent<Renderer>();
 			Vector2 px = sprite == null ? new Vector2() : ToPixel(sprite.position);
-			if (sprite != null && (r == null || r.enabled) && sprite.visible && sprite.alpha > 0f && OnScreen(px, ToPixel(sprite.size), ToPixel(new Vector2())))
+			if (sprite != null && (r == null || r.enabled) && sprite.alpha > 0f && OnScreen(px, ToPixel(sprite.size), ToPixel(new Vector2())))
 			{
 				s.AppendLine(string.Format(CultureInfo.InvariantCulture, "sprite {0} at {1} size {2} alpha {3:0.##} depth {4} tap {5:0} {6:0}", sprite.frameName, sprite.position, sprite.size, sprite.alpha, sprite.depth, px.x, px.y));
 			}
+			if (go.name == "effect" || go.GetComponent<PlaneScript>() != null)
+				s.AppendLine(string.Format(CultureInfo.InvariantCulture, "object {0}: shown {1} at {2} scale {3} tint alpha {4:0.##}", go.name, r.enabled, go.transform.position, go.transform.localScale, r.material.GetColor("_TintColor").a));
 			GUIText text = go.GetComponent<GUIText>();
 			if (text != null && text.enabled && text.text != "" && Math.Abs(text.transform.position.x - 0.5f) <= 0.5f && Math.Abs(text.transform.position.y - 0.5f) <= 0.5f)
 				s.AppendLine(string.Format(CultureInfo.InvariantCulture, "text \"{0}\" at {1} size {2}", text.text.Replace("\n", "\\n"), text.transform.position, text.fontSize));
@@ -215,8 +218,7 @@ public class Host
 	/// <summary>Runs one command line; returns what it prints.</summary>
 	public string Run(string line)
 	{
-		int hash = line.IndexOf('#');
-		if (hash >= 0) line = line.Substring(0, hash);
+		line = Regex.Replace(line, @"(^|\s)#.*", "");
 		string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return "";
 		Func<int, float> num = i => float.Parse(w[i], CultureInfo.InvariantCulture);

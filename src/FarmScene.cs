@@ -30,15 +30,9 @@ public partial class FarmScene : MonoBehaviour
         helpID = -1;
         curTime = DateTime.Now;
         Application.targetFrameRate = 60;
-        useMouse = false;
-        isEditor = false;
         isEnglish = true;
         isOnline = Application.internetReachability != NetworkReachability.NotReachable;
         firstEncryption = true;
-        if (sM == null)
-        {
-            sM = SManager.Instance;
-        }
 
         // Sizes and tuning values of the scene.
         maximumRealBuildings = 12;
@@ -603,49 +597,39 @@ public partial class FarmScene : MonoBehaviour
                 }
             }
         }
-        if (useMouse)
+        for (int i = 0; i < Input.touchCount; i++)
         {
-            if (Input.GetMouseButtonDown(0))
+            Touch touch = Input.GetTouch(i);
+            if (touch.phase == TouchPhase.Began)
             {
-                Tap(TouchToWidth(Input.mousePosition.x), TouchToHeight(Input.mousePosition.y));
+                Tap(TouchToWidth(touch.position.x), TouchToHeight(touch.position.y));
             }
-        }
-        else
-        {
-            for (int i = 0; i < Input.touchCount; i++)
+            else if (touch.phase == TouchPhase.Moved && infoSprites.Count + secondBoostersShopSpritesList.Count + confirmationMenuSprites.Count + newSpaceMenuSprites.Count + buildMenuLabelsList.Count == 0)
             {
-                Touch touch = Input.GetTouch(i);
-                if (touch.phase == TouchPhase.Began)
+                // A drag moves the open shop's cards, or else the buildings row with its
+                // waiting fish, within their scroll limits (from 0 to minus the maximum).
+                float dx = TouchToWidth(touch.position.x) - TouchToWidth(touch.position.x - touch.deltaPosition.x);
+                if (bShopLabel.Count > 0)
                 {
-                    Tap(TouchToWidth(touch.position.x), TouchToHeight(touch.position.y));
-                }
-                else if (touch.phase == TouchPhase.Moved && infoSprites.Count + secondBoostersShopSpritesList.Count + confirmationMenuSprites.Count + newSpaceMenuSprites.Count + buildMenuLabelsList.Count == 0)
-                {
-                    // A drag moves the open shop's cards, or else the buildings row with its
-                    // waiting fish, within their scroll limits (from 0 to minus the maximum).
-                    float dx = TouchToWidth(touch.position.x) - TouchToWidth(touch.position.x - touch.deltaPosition.x);
-                    if (bShopLabel.Count > 0)
+                    dx = GetMaxValue(-buildingsShopMaximumDX, GetMinValue(0f, buildingsShopCurrentDX + dx)) - buildingsShopCurrentDX;
+                    buildingsShopCurrentDX += dx;
+                    for (int k = 0; k < buildingsShopPositionsX.Count; k++)
                     {
-                        dx = GetMaxValue(-buildingsShopMaximumDX, GetMinValue(0f, buildingsShopCurrentDX + dx)) - buildingsShopCurrentDX;
-                        buildingsShopCurrentDX += dx;
-                        for (int k = 0; k < buildingsShopPositionsX.Count; k++)
-                        {
-                            buildingsShopPositionsX[k] += dx;
-                        }
-                        RedrawBuildingsShop();
+                        buildingsShopPositionsX[k] += dx;
                     }
-                    else
+                    RedrawBuildingsShop();
+                }
+                else
+                {
+                    dx = GetMaxValue(-realBuildingsMaximumDX, GetMinValue(0f, realBuildingsCurrentDX + dx)) - realBuildingsCurrentDX;
+                    realBuildingsCurrentDX += dx;
+                    for (int k = 0; k < buildingPositionsX.Count; k++)
                     {
-                        dx = GetMaxValue(-realBuildingsMaximumDX, GetMinValue(0f, realBuildingsCurrentDX + dx)) - realBuildingsCurrentDX;
-                        realBuildingsCurrentDX += dx;
-                        for (int k = 0; k < buildingPositionsX.Count; k++)
-                        {
-                            buildingPositionsX[k] += dx;
-                        }
-                        for (int k = 0; k < unusedFishesPositionsXList.Count; k++)
-                        {
-                            unusedFishesPositionsXList[k] += dx;
-                        }
+                        buildingPositionsX[k] += dx;
+                    }
+                    for (int k = 0; k < unusedFishesPositionsXList.Count; k++)
+                    {
+                        unusedFishesPositionsXList[k] += dx;
                     }
                 }
             }
@@ -1615,7 +1599,6 @@ public partial class FarmScene : MonoBehaviour
     private bool pinkIsAnimatingUp;
     private bool pinkIsAppearing;
     private bool tutorialFingerExist;
-    private bool useMouse;
 
     private byte currentBoosterWindow;
 

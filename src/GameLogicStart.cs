@@ -13,16 +13,10 @@ public partial class GameLogicStart : MonoBehaviour
 	{
 		Application.targetFrameRate = 60;
 		currentMode = 1;
-		useMouse = false;
-		isEditor = false;
 		isEnglish = true;
 		isOnline = Application.internetReachability != NetworkReachability.NotReachable;
 		firstEncryption = true;
 		curTime = DateTime.Now;
-		if (sM == null)
-		{
-			sM = SManager.Instance;
-		}
 
 		// Tuning values of the scene.
 		nextFadingSpeed = 2f;

@@ -34,11 +34,6 @@ public static class EncryptedPlayerPrefs
 	public static void SetFloat(string key, float value) { Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
 
 	public static string GetString(string key, string defaultValue = "") { return Get(key) ?? defaultValue; }
-	public static int GetInt(string key, int defaultValue = 0)
-	{
-		int v;
-		return int.TryParse(Get(key), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue;
-	}
 	public static float GetFloat(string key, float defaultValue = 0f)
 	{
 		float v;

@@ -34,8 +34,6 @@ public class OTSprite : MonoBehaviour
 	public Color tintColor = new Color(1f, 1f, 1f, 1f);
 	public bool flipHorizontal;
 	public bool transparent;
-	public bool visible = true;
-	public float rotation;
 	// Fields the game keeps on its sprites (read back by its own animation code).
 	public float realSizeX;
 	public float realSizeY;

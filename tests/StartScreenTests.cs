@@ -243,7 +243,7 @@ public class StartScreenWindowTests
 		host.Wait(3f);
 		Assert.Equal(scene, Engine.sceneName);
 		Assert.Equal("c", PlayerPrefs.GetString("LivesSZZC"));
-		Assert.Equal(frame == "sunsLabel" ? 1 : 0, EncryptedPlayerPrefs.GetInt("StartRouletteZYC", 0));
+		Assert.Equal(frame == "sunsLabel" ? "1" : "", EncryptedPlayerPrefs.GetString("StartRouletteZYC"));
 		Assert.Equal(frame == "chestLabel" ? 7 : 0, PlayerPrefs.GetInt("ChestHomeLevelZYC", 0));
 	}
 
