@@ -461,7 +461,7 @@ public partial class GameLogicStart : MonoBehaviour
             }
         }
         else
-            AddShopText(isEnglish ? "No connection\nto the internet!" : "Нет соединения\nс интернетом!", 45);
+            AddShopText(isEnglish ? "No internet\nconnection!" : "Нет соединения\nс интернетом!", 45);
         AddShopText(isEnglish ? "Rubies" : "Рубины", 50);
         AddShopText(string.Empty + DecodeIntVariable(rubies), 32);
         AddShopText(isEnglish ? "Sale" : "Скидка", 28);
@@ -721,12 +721,12 @@ public partial class GameLogicStart : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds the VIP label at the right edge, with the sale countdown text under it, unless it
-    /// is already there, then the gold and sun labels.
+    /// Builds the VIP label at the right edge, with the sale countdown text under it, while a sale
+    /// runs and unless it is already there, then the gold and sun labels.
     /// </summary>
     private void CreateVipLabel()
     {
-        if (vipSprite == null)
+        if (vipSprite == null && saleTimer > 0f)
         {
             vipSprite = OT.CreateObject(OTObjectType.Sprite).GetComponent<OTSprite>();
             vipSprite._spriteContainer = SharkTextures;

@@ -157,6 +157,8 @@ public partial class GameLogicStart : MonoBehaviour
         PlayerPrefs.SetInt("GameSessionsZYC", gameSessions);
         PlayerPrefs.SetFloat("ChTimerZYC", chTimer);
         PlayerPrefs.SetFloat("SaleTimerZYC", saleTimer);
+        PlayerPrefs.SetInt("Lvl4CutSceneZYC", lvl4CutScene ? 1 : 0);
+        PlayerPrefs.SetInt("IsFirstChestZYC", isFirstChest);
         PlayerPrefs.SetFloat("FarmTimerZYC", farmTimer);
         PlayerPrefs.SetFloat("FarmPushTimerZYC", farmPushTimer);
         PlayerPrefs.SetFloat("SuperShopStartTimerZYC", superShopStartTimer);

@@ -81,6 +81,8 @@ public partial class GameLogicStart : MonoBehaviour
 		gameSessions = PlayerPrefs.GetInt("GameSessionsZYC", 0);
 		chTimer = PlayerPrefs.GetFloat("ChTimerZYC", 0f);
 		saleTimer = PlayerPrefs.GetFloat("SaleTimerZYC", 0f);
+		lvl4CutScene = PlayerPrefs.GetInt("Lvl4CutSceneZYC", 0) == 1;
+		isFirstChest = PlayerPrefs.GetInt("IsFirstChestZYC", 0);
 		farmTimer = PlayerPrefs.GetFloat("FarmTimerZYC", 0f);
 		farmPushTimer = PlayerPrefs.GetFloat("FarmPushTimerZYC", 0f);
 		superShopStartTimer = PlayerPrefs.GetFloat("SuperShopStartTimerZYC", 0f);
@@ -623,6 +625,7 @@ public partial class GameLogicStart : MonoBehaviour
 			{
 				farmPushTimer -= frameTime;
 			}
+			chTimer = Math.Max(chTimer - frameTime, 0f);
 			// When the sale offer expires, the VIP label is removed. If the sale window is open it
 			// closes with type 7, and the sale-only items are removed from the booster shop.
 			if (saleTimer > 0f)

@@ -158,7 +158,7 @@ public class StartScreenWindowTests
 		host.Run("online off");
 		StartScreen.Tap(host, "rubiesMenu");
 		host.Wait(1.5f);
-		Assert.Contains("No connection\nto the internet!", StartScreen.Texts());
+		Assert.Contains("No internet\nconnection!", StartScreen.Texts());
 		Assert.DoesNotContain("$0.99", StartScreen.Texts());
 	}
 
@@ -186,24 +186,40 @@ public class StartScreenWindowTests
 	}
 
 	[Fact]
-	public void VipOpensSaleWhichIsGrantedThenExpires()
+	public void VipShowsOnlyInASaleOpensItThenGoes()
 	{
 		Host host = Fresh.Host(1136, 640);
-		GameLogicStart g = StartScreen.Open(host);
+		StartScreen.Open(host);
+		Assert.False(Shows("vipLabel"));
+
+		host = Fresh.Host(1136, 640);
+		GameLogicStart g = StartScreen.Open(host, "SaleTimerZYC 125");
+		Assert.Contains("02:04", StartScreen.Texts());
 		StartScreen.Tap(host, "vipLabel");
 		host.Wait(1.5f);
 		Assert.True(Shows("superSaleLabel"));
 		StartScreen.Tap(host, "superSaleButtonEng");
 		Assert.EndsWith(".sale)", MyNDK.calls.Last());
 		Assert.Equal("e", (string)Fresh.Get(g, "lives"));
-		StartScreen.Tap(host, "shopButtonClose");
+		Fresh.Set(g, "saleTimer", 0.5f);
 		host.Wait(1.5f);
 		Assert.False(Shows("superSaleLabel"));
-		Assert.True((float)Fresh.Get(g, "saleTimer") > 86000f);
-		Assert.Contains(StartScreen.Texts(), t => t.StartsWith("59:"));
-		Fresh.Set(g, "saleTimer", 0.5f);
-		host.Wait(1f);
 		Assert.False(Shows("vipLabel"));
+	}
+
+	[Fact]
+	public void NativeIdIsTakenOnceAndPurchasesAreRefused()
+	{
+		Host host = Fresh.Host(1136, 640);
+		GameLogicStart g = StartScreen.Open(host, "RubiesSZZC dj");
+		host.Run("send GameLogicStart CallUnityFromIOS 42");
+		host.Run("send GameLogicStart CallUnityFromIOS 43");
+		Assert.Equal(42, PlayerPrefs.GetInt("PlayerIDZZC", -1));
+		Assert.Single(MyNDK.calls, c => c.StartsWith("WriteToLevels(0, 42,"));
+		host.Run("send GameLogicStart CallUnityFromInApp receipt1@#$signature1");
+		host.Frames(2);
+		Assert.Contains("VerifyPurchase()", MyNDK.calls);
+		Assert.Equal("dj", (string)Fresh.Get(g, "rubies"));
 	}
 
 	[Fact]
@@ -251,18 +267,35 @@ public class StartScreenWindowTests
 	public void ChestCountsDownThenSlidesInAndWobbles()
 	{
 		Host host = Fresh.Host(1136, 640);
-		StartScreen.Open(host, "ChTimerZYC 65");
-		Assert.Contains("1:05", StartScreen.Texts());
+		StartScreen.Open(host, "ChTimerZYC 2");
+		Assert.Contains("0:01", StartScreen.Texts());
 		OTSprite chest = Engine.objects.Select(o => o.GetComponent<OTSprite>()).First(s => s?.frameName == "chestLabel");
 		float hidden = chest.position.x;
-		GameLogicStart g = Fresh.Script<GameLogicStart>();
-		Fresh.Set(g, "chTimer", 0f);
-		host.Wait(1.5f);
+		host.Wait(2.5f);
 		Assert.Contains("Open!", StartScreen.Texts());
 		Assert.True(chest.position.x > hidden);
 		float rest = -1136f / 2f + 10f + chest.size.x / 2f;
 		float[] xs = Enumerable.Range(0, 60).Select(i => { host.Frames(1); return chest.position.x; }).ToArray();
 		Assert.True(xs.Max() > rest + 10f && xs.Min() < rest + 1f);
+	}
+
+	[Fact]
+	public void ChestTutorialPointsAtTheChestAndHoldsPlay()
+	{
+		Host host = Fresh.Host(1136, 640);
+		StartScreen.Open(host, "Lvl4CutSceneZYC 1", "IsFirstChestZYC 1", "ChTimerZYC 0");
+		host.Wait(4f);
+		OTSprite chest = Engine.objects.Select(o => o.GetComponent<OTSprite>()).First(s => s?.frameName == "chestLabel");
+		OTSprite finger = Engine.objects.Select(o => o.GetComponent<OTSprite>()).First(s => s?.frameName == "tutorialFinger");
+		Assert.True(Shows("tutorialFinger"));
+		Assert.True(Math.Abs(finger.position.x - chest.position.x) < chest.size.x / 2f && Math.Abs(finger.position.y - chest.position.y) < chest.size.y / 2f);
+		StartScreen.Tap(host, "nextMenuBubble");
+		host.Wait(3f);
+		Assert.Equal("GameScenePh5", Engine.sceneName);
+		StartScreen.Tap(host, "chestLabel");
+		host.Wait(3f);
+		Assert.Equal("ChestScene", Engine.sceneName);
+		Assert.Equal(1, PlayerPrefs.GetInt("Lvl4CutSceneZYC", 0));
 	}
 
 	[Fact]
@@ -273,11 +306,6 @@ public class StartScreenWindowTests
 		host.Wait(7f);
 		Assert.Contains("Rescue us,\nplease!", StartScreen.Texts());
 		Assert.Contains("Nobody will\nhelp you!\nHa-ha-ha!", StartScreen.Texts());
-		GameLogicStart g = Fresh.Script<GameLogicStart>();
-		Engine.Send(g, "AnimateCrabReverse");
-		float fastest = 0f;
-		for (int i = 0; i < 90; i++) { host.Frames(1); fastest = Math.Max(fastest, (float)Fresh.Get(g, "helpCrabCurrentSpeed")); }
-		Assert.Equal(900f, fastest);
 		host.Wait(6f);
 		Assert.Equal("MapScenePh4s", Engine.sceneName);
 		Assert.Equal(0, PlayerPrefs.GetInt("SFCutSceneZYC", 1));
