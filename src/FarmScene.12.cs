@@ -523,6 +523,7 @@ public partial class FarmScene : MonoBehaviour
         PlayerPrefs.SetString("FreshSZZC", EncodeIntVariable(fFresh));
         PlayerPrefs.SetString("UnusedFishesSZZC", unusedFishes);
         PlayerPrefs.SetInt("FreeFishesZYC", freeFishesList.Count);
+        PlayerPrefs.SetInt("NewSpacesBoughtZYC", newSpacesBought);
         PlayerPrefs.SetInt("HelpStateZYC", helpState);
         PlayerPrefs.SetInt("GameSessionsZYC", gameSessions);
         PlayerPrefs.SetFloat("SaleTimerZYC", saleTimer);

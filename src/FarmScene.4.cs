@@ -343,10 +343,14 @@ public partial class FarmScene : MonoBehaviour
 	void RemoveFreeFish(int index)
 	{
 		// Removing an earlier fish shifts every later index down by one, so selectedFish is moved
-		// down with them to keep pointing at the same fish.
+		// down with them to keep pointing at the same fish; the removed fish is no longer selected.
 		if ((selectedFish != -1) && (selectedFish > index))
 		{
 			selectedFish--;
+		}
+		else if (selectedFish == index)
+		{
+			selectedFish = -1;
 		}
 
 

@@ -71,7 +71,7 @@ public partial class FarmScene : MonoBehaviour
         buildMenuResoursesDY = -72.0f;
         buildMenuSmallDescriptionsDY = -72.0f;
         jellyFishX = 52.0f;
-        buildingHousePriceLevel1 = 150;
+        buildingHousePriceLevel1 = 170;
         newSpacePriceDelta = 50;
 
         // Saved values. A first visit starts with some energy, food and fresh, and three fish
@@ -83,6 +83,7 @@ public partial class FarmScene : MonoBehaviour
         EncryptedPlayerPrefs.keys[3] = "KEY_PLACEHOLDER_3";
         EncryptedPlayerPrefs.keys[4] = "KEY_PLACEHOLDER_4";
         helpState = PlayerPrefs.GetInt("HelpStateZYC", -1);
+        newSpacesBought = PlayerPrefs.GetInt("NewSpacesBoughtZYC", 0);
         playerID = PlayerPrefs.GetInt("PlayerIDZZC", -1);
         pIDChanges = PlayerPrefs.GetInt("PIDChangesZYC", 0);
         levelsId = PlayerPrefs.GetInt("LevelsIdZZC", 0);
@@ -248,52 +249,6 @@ public partial class FarmScene : MonoBehaviour
                     blackFade.gameObject.GetComponent<Renderer>().enabled = false;
                 }
             }
-        }
-        // Booster window, as the start screen's pink window: it grows at 1 per second to full size,
-        // its alpha rising over the last 0.2 above the base scale; closing shrinks it at 2 per
-        // second, its alpha falling over the last 0.3, and at the minimum it is removed (type 3,
-        // the farm's only close). Its pieces follow the scale from their places: close button, buy
-        // button, icon, back, then the four texts.
-        if (pinkIsAnimating)
-        {
-            if (pinkIsAppearing)
-            {
-                pinkAnimationCurrentScale += frameTime;
-                pinkAnimationCurrentAlpha = (pinkAnimationCurrentScale - pinkAnimationBaseScale) / 0.2f;
-                if (pinkAnimationCurrentScale >= 1f)
-                {
-                    pinkAnimationCurrentScale = 1f;
-                    pinkAnimationCurrentAlpha = 1f;
-                    pinkIsAnimating = false;
-                }
-            }
-            else
-            {
-                pinkAnimationCurrentScale -= frameTime * 2f;
-                pinkAnimationCurrentAlpha = (pinkAnimationCurrentScale - pinkAnimationDisappearMinimumScale) / 0.3f;
-                if (pinkAnimationCurrentScale <= pinkAnimationDisappearMinimumScale)
-                {
-                    pinkAnimationCurrentAlpha = 0f;
-                    pinkIsAnimating = false;
-                    RemoveBoostersShopLabel(1);
-                }
-            }
-        }
-        float[] placeX = { 290f, 0f, 0f, 0f, 0f, 82f, 0f, 0f };
-        float[] placeY = { 190f, -130f, 62f, 0f, 160f, 30f, -134f, -38f };
-        for (int i = 0; i < secondBoostersShopSpritesList.Count; i++)
-        {
-            OTSprite piece = secondBoostersShopSpritesList[i];
-            piece.alpha = pinkAnimationCurrentAlpha;
-            piece.size = new Vector2(piece.realSizeX * pinkAnimationCurrentScale, piece.realSizeY * pinkAnimationCurrentScale);
-            piece.position = new Vector2(placeX[i] * pinkAnimationCurrentScale, placeY[i] * pinkAnimationCurrentScale);
-        }
-        for (int i = 0; i < secondBoostersShopTextsList.Count; i++)
-        {
-            GUIText text = secondBoostersShopTextsList[i].GetComponent<GUIText>();
-            text.color = new Color(text.color.r, text.color.g, text.color.b, pinkAnimationCurrentAlpha);
-            text.fontSize = (int)(secondBoostersShopTextsSizesList[i] * pinkAnimationCurrentScale * padTouchKoeff * fontSizeMultiplier);
-            text.transform.position = new Vector3(WidthToScreen(placeX[4 + i] * pinkAnimationCurrentScale), HeightToScreen(placeY[4 + i] * pinkAnimationCurrentScale), -200f);
         }
         // Bubbles rise at their own speed at their real size, bubbleScale wide and 2 less it high;
         // CreateBubble sends the first one past bubbleDestroyLine back to the bottom.
@@ -604,7 +559,7 @@ public partial class FarmScene : MonoBehaviour
             {
                 Tap(TouchToWidth(touch.position.x), TouchToHeight(touch.position.y));
             }
-            else if (touch.phase == TouchPhase.Moved && infoSprites.Count + secondBoostersShopSpritesList.Count + confirmationMenuSprites.Count + newSpaceMenuSprites.Count + buildMenuLabelsList.Count == 0)
+            else if (touch.phase == TouchPhase.Moved && infoSprites.Count + confirmationMenuSprites.Count + newSpaceMenuSprites.Count + buildMenuLabelsList.Count == 0)
             {
                 // A drag moves the open shop's cards, or else the buildings row with its
                 // waiting fish, within their scroll limits (from 0 to minus the maximum).
@@ -652,21 +607,6 @@ public partial class FarmScene : MonoBehaviour
                 {
                     CreateTutorial();
                 }
-            }
-            return;
-        }
-        // Booster window: its close button closes it with its animation; its button buys the sale.
-        if (secondBoostersShopSpritesList.Count > 0)
-        {
-            if (!pinkIsAnimating && Hit(secondBoostersShopSpritesList[0], touchX, touchY))
-            {
-                isBlackFading = true;
-                isBlackFadingIn = false;
-                StartPinkDisappearing(3);
-            }
-            else if (!pinkIsAnimating && Hit(secondBoostersShopSpritesList[1], touchX, touchY))
-            {
-                BuyProduct(10);
             }
             return;
         }
@@ -880,6 +820,7 @@ public partial class FarmScene : MonoBehaviour
                 else if (buildingTypes[index] > 0 && buildingCurrentFishes[index] + freeFishesFinalStates.FindAll(s => s == index + 1).Count >= buildingMaximumFishes[index])
                 {
                     CreateInfoLabel(6);
+                    selectedFish = -1;
                 }
                 else if (buildingTypes[index] > 0)
                 {

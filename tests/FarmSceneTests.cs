@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 using zUnity;
@@ -48,12 +47,6 @@ public static class Farm
 	public static T Get<T>(FarmScene farm, string field, int index)
 	{
 		return ((List<T>)Fresh.Get(farm, field))[index];
-	}
-
-	/// <summary>Calls one of the farm's own methods (for what no tap reaches).</summary>
-	public static void Call(FarmScene farm, string method, params object[] args)
-	{
-		typeof(FarmScene).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(farm, args);
 	}
 }
 
@@ -121,11 +114,12 @@ public class FarmSceneTests
 		Host host = Fresh.Host(1136, 640);
 		FarmScene farm = Farm.Open(host, "HelpStateZYC 8", "GoldSZZC ejj");
 		Farm.Tap(host, "buildButton");
+		Assert.Equal("170", ((List<GameObject>)Fresh.Get(farm, "bShopPrices"))[0].GetComponent<GUIText>().text);
 		Farm.Tap(host, "shopCoinLabel", 0);
 		Assert.Equal(1, (int)Fresh.Get(farm, "currentBuilding"));
 		Assert.Equal(2, Farm.Sprites("buildingGreenLight"));
 		Farm.Tap(host, "buildingEmpty2");
-		Assert.Contains("350", StartScreen.Texts());
+		Assert.Contains("330", StartScreen.Texts());
 		Assert.Contains(Engine.objects.SelectMany(o => o.GetComponents<AudioSource>()), a => a.clip?.name == "sound44" && a.isPlaying);
 		Assert.Equal(0, Farm.Sprites("buildingGreenLight"));
 		float timer = Farm.Get<float>(farm, "buildingTimersList", 2);
@@ -140,7 +134,7 @@ public class FarmSceneTests
 		Assert.Equal(timer, Farm.Get<float>(farm, "buildingTimersList", 2));
 		Assert.Equal(999, Farm.Get<int>(farm, "buildingTypes", 0));
 		Assert.Equal(1, Farm.Sprites("buildingHouse"));
-		Assert.Contains("350", StartScreen.Texts());
+		Assert.Contains("330", StartScreen.Texts());
 	}
 
 	[Fact]
@@ -210,6 +204,30 @@ public class FarmSceneTests
 		Assert.Equal(0, Farm.Get<int>(farm, "buildingTypes", 6));
 		Assert.Equal(-1, Farm.Get<int>(farm, "buildingTypes", 7));
 		Assert.Equal(0, Farm.Sprites("shopLabelBack"));
+		host.Run("pause");
+
+		string file = PlayerPrefs.path;
+		host = Fresh.Host(1136, 640);
+		PlayerPrefs.Reload(file);
+		Farm.Open(host);
+		host.Drag(1100, 20, 100, 20);
+		host.Drag(1100, 20, 100, 20);
+		Farm.Tap(host, "buildingLockedSale");
+		Assert.Contains("150", StartScreen.Texts());
+	}
+
+	[Fact]
+	public void FishThatMovesInWhileSelectedLeavesNothingSelected()
+	{
+		Host host = Fresh.Host(1136, 640);
+		Farm.Open(host, Farm.Station(0, 900f, "BTypesZYC2 1", "BLevelsZYC2 1", "FreeFishesZYC 1"));
+		Farm.Tap(host, "tempFish0");
+		Farm.Tap(host, "buildingEnergy");
+		Farm.Tap(host, "tempFish0");
+		host.Wait(6f);
+		Assert.Equal(0, Farm.Sprites("tempFish0"));
+		Farm.Tap(host, "buildingEnergy");
+		Assert.Equal(1, Farm.Sprites("bMFishLabel"));
 	}
 
 	[Fact]
@@ -303,32 +321,6 @@ public class FarmSceneTests
 		host.Wait(0.1f);
 		Assert.Equal(4, (int)Fresh.Get(farm, "helpState"));
 		Assert.Contains("Build an energy station", StartScreen.Texts());
-	}
-
-	[Fact]
-	public void BoosterWindowPopsBuysNothingAndCloses()
-	{
-		Host host = Fresh.Host(1136, 640);
-		FarmScene farm = Farm.Open(host, "HelpStateZYC 8", "GoldSZZC ej", "RubiesSZZC dj");
-		Farm.Call(farm, "CreateBoostersShopLabel", 1);
-		host.Wait(0.1f);
-		Assert.InRange(Farm.Sprite("shopButtonGreen").size.x, 85f, 95f);
-		host.Wait(0.5f);
-		Assert.Equal(100f, Farm.Sprite("shopButtonGreen").size.x);
-		MyNDK.calls.Clear();
-		Farm.Tap(host, "shopButtonGreen");
-		Engine.Send(farm, "CallUnityFromInApp", "receipt@#$signature");
-		Assert.Equal(new[] { "BuyItem(", "VerifyPurchase(" }, MyNDK.calls.Select(c => c.Substring(0, c.IndexOf('(') + 1)).ToArray());
-		Farm.Tap(host, "shopButtonClose");
-		host.Wait(0.1f);
-		Assert.InRange(Farm.Sprite("shopButtonGreen").size.x, 70f, 95f);
-		host.Wait(0.2f);
-		Assert.Equal(0, Farm.Sprites("shopButtonGreen"));
-		Assert.Contains("50", StartScreen.Texts());
-		Assert.Contains("40", StartScreen.Texts());
-		host.Run("pause");
-		Assert.Equal("ej", PlayerPrefs.GetString("GoldSZZC"));
-		Assert.Equal("dj", PlayerPrefs.GetString("RubiesSZZC"));
 	}
 
 	[Fact]
