@@ -550,7 +550,8 @@ public partial class FarmScene : MonoBehaviour
     }
 
     /// <summary>
-    /// Starts the closing animation; the close action for this type runs once it ends.
+    /// Marks the booster window as closing with that close type; nothing in the farm opens the
+    /// window or plays the animation, so only the flags change.
     /// </summary>
     void StartPinkDisappearing(int type)
     {

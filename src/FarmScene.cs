@@ -217,10 +217,10 @@ public partial class FarmScene : MonoBehaviour
     }
 
     /// <summary>
-    /// One frame of the farm, in the start screen's way: the black fade, the booster window's
-    /// pop-in and close, bubbles, production timers, flying hearts, swimming fish, the warning and
-    /// help timers, the top bar and the tutorial finger; then the touches: a touch that begins is a
-    /// tap (Tap), a moved one scrolls the open shop or else the buildings row.
+    /// One frame of the farm, in the start screen's way: the black fade, bubbles, production
+    /// timers, flying hearts, swimming fish, the warning and help timers, the top bar and the
+    /// tutorial finger; then the touches: a touch that begins is a tap (Tap), a moved one scrolls
+    /// the open shop or else the buildings row.
     /// </summary>
     private void Update()
     {
