@@ -125,7 +125,7 @@ public partial class FarmScene
                 // a circle of radius 70 centred on N. Because a > 0 and the line passes through
                 // the centre, the discriminant stays positive.
                 float b = 2 * kCenterLine * (bCenterLine4 - N.y) - 2 * N.x;
-                float c = (bCenterLine4 - N.y) * (bCenterLine4 - N.y) - N.x * N.x - 70 * 70;
+                float c = (bCenterLine4 - N.y) * (bCenterLine4 - N.y) + N.x * N.x - 70 * 70;
                 // The minus root takes the intersection with the smaller X for hearts that start
                 // on the right side (posX > 0).
                 float x4 = (-b - Mathf.Sqrt(b * b - 4 * a * c)) / (2 * a);//решение квадратного уравнения с известными коэффициентами
@@ -177,7 +177,7 @@ public partial class FarmScene
                 //Ax2(x в квадрате)+Bx+C=0
                 float a = 1 + kCenterLine * kCenterLine;
                 float b = 2 * kCenterLine * (bCenterLine4 - N.y) - 2 * N.x;
-                float c = (bCenterLine4 - N.y) * (bCenterLine4 - N.y) - N.x * N.x - 70 * 70;
+                float c = (bCenterLine4 - N.y) * (bCenterLine4 - N.y) + N.x * N.x - 70 * 70;
                 // The plus root takes the intersection with the larger X, mirroring the right-side
                 // branch for hearts that start at posX <= 0.
                 float x4 = (-b + Mathf.Sqrt(b * b - 4 * a * c)) / (2 * a);//решение квадратного уравнения с известными коэффициентами

@@ -542,11 +542,8 @@ public partial class FarmScene : MonoBehaviour {
 	/// </summary>
 	public void CallUnityFromIOS (string message) {
 		int temp = -1;
-		// On a parse failure TryParse writes 0 into temp, not the -1 it was given, so bad input is
-		// taken as player id 0.
-		int.TryParse (message, out temp);
-
-		if(temp != playerID){
+		// A message that is not a number is no id and is ignored.
+		if(int.TryParse (message, out temp) && temp != playerID){
 			if(pIDChanges == 0 || playerID == -1){
 				pIDChanges++;
 				PlayerPrefs.SetInt( "PIDChangesZYC", pIDChanges);

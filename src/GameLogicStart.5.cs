@@ -783,14 +783,12 @@ public partial class GameLogicStart : MonoBehaviour
     }
 
     /// <summary>
-    /// If parsing fails, int.TryParse overwrites the initial -1 with 0, so a bad message is treated
-    /// as id 0.
+    /// A message that is not a number is no id and is ignored.
     /// </summary>
     public void CallUnityFromIOS(string message)
     {
         int a = -1;
-        int.TryParse(message, out a);
-        if (a != playerID)
+        if (int.TryParse(message, out a) && a != playerID)
         {
             // A new player id is accepted only on the first change, or while no id is set (-1).
             // Later differing ids are ignored.

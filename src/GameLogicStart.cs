@@ -1513,7 +1513,7 @@ public partial class GameLogicStart : MonoBehaviour
 				}
 			}
 			// The tutorial finger appears only after its delay and once its own dt has run out.
-			if (putorialFingerTimer > 0f && putorialFinger[0].dt <= 0f)
+			if (putorialFingerTimer > 0f && putorialFinger.Count > 0 && putorialFinger[0].dt <= 0f)
 			{
 				putorialFingerTimer -= frameTime;
 				if (putorialFingerTimer <= 0f && putorialFinger.Count > 0)

@@ -241,6 +241,8 @@ public class FarmSceneTests
 		Farm.Tap(host, "resourceEnergy");
 		Assert.InRange(Farm.Get<float>(farm, "buildingTimersList", 1), 899.9f, 900f);
 		Assert.Single((List<OTSprite>)Fresh.Get(farm, "animatedHeartsList"));
+		Vector2 bottom = Farm.Get<Vector2>(farm, "aHBotsList", 0), middle = Farm.Get<Vector2>(farm, "aHMiddlesList", 0), counter = (Vector2)Fresh.Get(farm, "energySpritePosition");
+		Assert.Equal(70.0, Math.Sqrt(Math.Pow(middle.x - (bottom.x + counter.x) / 2f, 2) + Math.Pow(middle.y - (bottom.y + counter.y) / 2f, 2)), 1);
 		host.Wait(0.2f);
 		Assert.Contains("0/500", StartScreen.Texts());
 		host.Wait(2f);
@@ -321,6 +323,17 @@ public class FarmSceneTests
 		host.Wait(0.1f);
 		Assert.Equal(4, (int)Fresh.Get(farm, "helpState"));
 		Assert.Contains("Build an energy station", StartScreen.Texts());
+	}
+
+	[Fact]
+	public void NativeIdSkipsANonNumberThenIsTakenOnce()
+	{
+		Host host = Fresh.Host(1136, 640);
+		Farm.Open(host);
+		host.Run("send FarmScene CallUnityFromIOS x");
+		host.Run("send FarmScene CallUnityFromIOS 42");
+		host.Run("send FarmScene CallUnityFromIOS 43");
+		Assert.Equal(42, PlayerPrefs.GetInt("PlayerIDZZC", -1));
 	}
 
 	[Fact]

@@ -212,6 +212,7 @@ public class StartScreenWindowTests
 	{
 		Host host = Fresh.Host(1136, 640);
 		GameLogicStart g = StartScreen.Open(host, "RubiesSZZC dj");
+		host.Run("send GameLogicStart CallUnityFromIOS x");
 		host.Run("send GameLogicStart CallUnityFromIOS 42");
 		host.Run("send GameLogicStart CallUnityFromIOS 43");
 		Assert.Equal(42, PlayerPrefs.GetInt("PlayerIDZZC", -1));
@@ -313,6 +314,16 @@ public class StartScreenWindowTests
 		Engine.LoadScene("GameScenePh5");
 		host.Wait(1f);
 		Assert.Contains("Play", StartScreen.Texts());
+	}
+
+	[Fact]
+	public void IntroOverTheChestTutorialStillGoesToTheMap()
+	{
+		Host host = Fresh.Host(1136, 640);
+		foreach (string p in new[] { "Lvl4CutSceneZYC 1", "IsFirstChestZYC 1", "ChTimerZYC 0" }) host.Run("prefs " + p);
+		host.Run("send Preloader CallUnityFromCurrentDevice iPhone5,2");
+		host.Wait(13f);
+		Assert.Equal("MapScenePh4s", Engine.sceneName);
 	}
 
 	[Fact]
