@@ -448,7 +448,7 @@ public partial class FarmScene : MonoBehaviour
                         GameObject.Destroy(secondBoostersShopSpritesList[5].gameObject);
                         secondBoostersShopSpritesList.RemoveAt(5);
                     }
-                    if (secondBoostersShopTextsList.Count > 5)
+                    if (secondBoostersShopTextsList.Count > 6)
                     {
                         GameObject.Destroy(secondBoostersShopTextsList[6]);
                         secondBoostersShopTextsList.RemoveAt(6);

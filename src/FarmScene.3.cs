@@ -164,7 +164,7 @@ public partial class FarmScene : MonoBehaviour {
 				// secondBoostersShopTextsSizesList, in the same order, so the two lists stay
 				// index-aligned; the base size is stored without padTouchKoeff and
 				// fontSizeMultiplier.
-				secondBoostersShopTextsSizesList.Add(buildingCinemaUnlockFishes);
+				secondBoostersShopTextsSizesList.Add(50);
 				if (createShopAtZero) {
 					mainTextX.GetComponent<GUIText>().transform.position = new Vector3 (WidthToScreen (0.0f), HeightToScreen (buildMenuHeaderDY), -200.0f);
 				}else{

@@ -526,7 +526,7 @@ public partial class FarmScene : MonoBehaviour {
 						buildMenuDescriptionsList[0].GetComponent<GUIText>().text = "Not enough energy";
 						buildMenuDescriptionsList[0].GetComponent<GUIText>().transform.position = new Vector3(WidthToScreen(buildMenuLabelsList[0].position.x), HeightToScreen(buildMenuLabelsList[0].position.y - 4.0f - 32.0f), -200.0f);
 					} else if(buildingCurrentFishes[currentBuildingMenu] <= 0) {
-						buildMenuDescriptionsList[0].GetComponent<GUIText>().text = "Add a few fishes to start production";
+						buildMenuDescriptionsList[0].GetComponent<GUIText>().text = "Add a few fishes\nto start production";
 						buildMenuDescriptionsList[0].GetComponent<GUIText>().transform.position = new Vector3(WidthToScreen(buildMenuLabelsList[0].position.x), HeightToScreen(buildMenuLabelsList[0].position.y - 4.0f - 32.0f), -200.0f);
 					} else {
 						buildMenuDescriptionsList[0].GetComponent<GUIText>().text = "Produces";

@@ -286,8 +286,10 @@ public partial class FarmScene : MonoBehaviour
             if (i >= DecodeIntVariable(unusedFishes) - newUnusedFishes)
             {
                 // Undoes the +5 - old shift from the spawn step, so realZ becomes the slot the
-                // fish swims to. Example: 5 - 2 = 3 turns realZ 5 into 2.
-                unusedFishesList[i].realZ -= 5 - (DecodeIntVariable(unusedFishes) - newUnusedFishes);
+                // fish swims to. Example: 5 - 2 = 3 turns realZ 5 into 2. Five or more older fish
+                // gave no shift.
+                if (DecodeIntVariable(unusedFishes) - newUnusedFishes < 5)
+                    unusedFishesList[i].realZ -= 5 - (DecodeIntVariable(unusedFishes) - newUnusedFishes);
                 unusedFishesBaseXList[i] = unusedFishesList[i].position.x;
                 unusedFishesBaseYList[i] = unusedFishesList[i].position.y;
                 // The target is the row slot for realZ plus realBuildingsCurrentDX, so the fish

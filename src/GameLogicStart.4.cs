@@ -331,7 +331,7 @@ public partial class GameLogicStart : MonoBehaviour
 
         if (infiniteLivesTimer > 0f)
             livesTimerLabelGameObject.GetComponent<GUIText>().fontSize = (int)(28 * padTouchKoeff * fontSizeMultiplier);
-        else if (livesTimerLabelGameObject.GetComponent<GUIText>().text == "Все" || livesTimerLabelGameObject.GetComponent<GUIText>().text == "Full")
+        else if (livesTimer <= 0f && fLives == 5)
             livesTimerLabelGameObject.GetComponent<GUIText>().fontSize = (int)(40 * padTouchKoeff * fontSizeMultiplier);
         else livesTimerLabelGameObject.GetComponent<GUIText>().fontSize = (int)(28 * padTouchKoeff * fontSizeMultiplier);
         if (infiniteLivesTimer > 0f)

@@ -752,7 +752,7 @@ public partial class GameLogicStart : MonoBehaviour
                     // entry, so helper lists that run parallel to the text list stay aligned.
                     // Index 6 is removed before index 5, so the removal of the higher index does
                     // not shift the lower one.
-                    if (secondBoostersShopTextsList.Count > 5)
+                    if (secondBoostersShopTextsList.Count > 6)
                     {
                         Destroy(secondBoostersShopTextsList[6]);
                         secondBoostersShopTextsList.RemoveAt(6);

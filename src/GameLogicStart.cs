@@ -649,7 +649,7 @@ public partial class GameLogicStart : MonoBehaviour
 						UnityEngine.Object.Destroy(secondBoostersShopSpritesList[5].gameObject);
 						secondBoostersShopSpritesList.RemoveAt(5);
 					}
-					if (secondBoostersShopTextsList.Count > 5)
+					if (secondBoostersShopTextsList.Count > 6)
 					{
 						UnityEngine.Object.Destroy(secondBoostersShopTextsList[6]);
 						secondBoostersShopTextsList.RemoveAt(6);
@@ -1372,7 +1372,7 @@ public partial class GameLogicStart : MonoBehaviour
 					if (secondBoostersShopTextsList.Count > 4)
 					{
 						secondBoostersShopTextsList[4].GetComponent<GUIText>().transform.position = new Vector3(WidthToScreen(secondBoostersShopSpritesList[3].position.x - secondBoostersShopSpritesList[3].size.x / 2f + 128f * pinkAnimationCurrentScale), HeightToScreen((cameraHeight / 2f - 24f) * pinkAnimationCurrentScale - secondBoostersShopSpritesList[0].size.y / 2f), -200f);
-						if (secondBoostersShopTextsList.Count > 5)
+						if (secondBoostersShopTextsList.Count > 6)
 						{
 							secondBoostersShopTextsList[5].GetComponent<GUIText>().transform.position = new Vector3(WidthToScreen(secondBoostersShopSpritesList[5].position.x), HeightToScreen(secondBoostersShopSpritesList[5].position.y - 24f * pinkAnimationCurrentScale), -200f);
 							secondBoostersShopTextsList[6].GetComponent<GUIText>().transform.position = new Vector3(WidthToScreen(secondBoostersShopSpritesList[5].position.x), HeightToScreen(secondBoostersShopSpritesList[5].position.y + 14f * pinkAnimationCurrentScale), -200f);

@@ -38,7 +38,7 @@ public class PlaneScript : MonoBehaviour {
 				// Alpha fades by 1 / Ltime per second after Dtime. With the defaults (Dtime 0.5,
 				// Ltime 1) alpha is 1 at 0.5 s and reaches 0 at 1.5 s. Scaling continues after the
 				// fade ends.
-				c.a = 1f + Dtime - effectTimer / Ltime;
+				c.a = 1f - (effectTimer - Dtime) / Ltime;
 				effect.transform.localScale = new Vector3(effect.transform.localScale.x + Lspeed * Time.deltaTime,
 				                                          effect.transform.localScale.y + Time.deltaTime * Ly,
 				                                          effect.transform.localScale.z);

@@ -17,12 +17,13 @@ public class PlaneScriptGO : MonoBehaviour {
 		
 		
 		// Only z rotations within 1 degree of 90 (moves up) or of 0 (moves right) move the effect.
-		// eulerAngles.z is reported in 0..360, so any other angle leaves the effect still.
+		// eulerAngles.z is reported in 0..360, so just under 360 is near 0 too; any other angle
+		// leaves the effect still.
 		if (Mathf.Abs (effect.transform.eulerAngles.z-90)<1) {
 			effect.transform.position = new Vector3(effect.transform.position.x,
 			                                        effect.transform.position.y + Time.deltaTime * goSpeed,
 			                                        effect.transform.position.z);	
-		} else if (Mathf.Abs(effect.transform.eulerAngles.z)<1){
+		} else if (Mathf.Abs(effect.transform.eulerAngles.z)<1 || effect.transform.eulerAngles.z>359){
 			effect.transform.position = new Vector3(effect.transform.position.x + Time.deltaTime * goSpeed,
 			                                        effect.transform.position.y,
 			                                        effect.transform.position.z);	
